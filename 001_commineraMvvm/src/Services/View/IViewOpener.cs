@@ -1,0 +1,14 @@
+namespace com.minera.Mvvm.Services.View
+{
+    using System;
+
+    public interface IViewOpener
+    {
+        /// <summary>
+        /// The view is named by a string type, with a data context and an object id.
+        /// </summary>
+        void OpenView(String viewtype, Object datacontext, Object objectid);
+
+        void OpenView(OpenViewData viewData);
+    }
+}
