@@ -5,9 +5,9 @@ namespace com.minera.Mvvm.Services.View
     public interface IViewOpener
     {
         /// <summary>
-        /// The view is named by a string type, with a data context and an object id.
+        /// The view is named by a string type, with a data context and an optional object id.
         /// </summary>
-        void OpenView(String viewtype, Object datacontext, Object objectid);
+        void OpenView(String viewtype, Object datacontext, Object objectid = null);
 
         void OpenView(OpenViewData viewData);
     }

@@ -160,7 +160,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
 
             // If every word, or every word in the given list, is flagged, flags are forced to
             // count as included; otherwise the quiz would have no unflagged words to pick from.
-            if (flagsettings != IncludeFlagMode.IncludeAlways)
+            if (flagsettings != IncludeFlagMode.IncludeFlags)
             {
                 if (book.GetWordCount() == book.GetFlagCount(LanguageQuery))
                 {
@@ -243,7 +243,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
                 // roughly includeFlagPercent percent chance, since Next(101) yields 0 to 100.
                 if (w.Words[LanguageQuery].Flagged)
                 {
-                    if ((flagsettings == IncludeFlagMode.IncludeAlways) ||
+                    if ((flagsettings == IncludeFlagMode.IncludeFlags) ||
                         ((flagsettings == IncludeFlagMode.RandomFlags) && (ran.Next(101) < includeFlagPercent)))
                     {
                         extraWords.Add(new WordStatus(i));
@@ -458,7 +458,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
             a = WordUnit.removeComments(a);
             b = WordUnit.removeComments(b);
 
-            if (charCheckMode != CharacterCheckingMode.AllCharaceters)
+            if (charCheckMode != CharacterCheckingMode.All)
             {
                 StringBuilder aq = new StringBuilder();
                 StringBuilder bq = new StringBuilder();

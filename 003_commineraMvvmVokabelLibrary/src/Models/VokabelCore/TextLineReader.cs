@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using com.minera.Mvvm.Common;
-using com.minera.Mvvm.Utilities.Reflection;
 
 namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
 {
@@ -14,6 +13,14 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
     {
         StreamReader Reader;
         Stream mStream;
+
+        /// <summary>
+        /// Windows-1252 is a code page that .NET offers only once its provider is registered.
+        /// </summary>
+        static TextLineReader()
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        }
 
         public TextLineReader(Stream stream)
         {

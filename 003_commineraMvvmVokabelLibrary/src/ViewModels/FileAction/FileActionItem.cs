@@ -3,7 +3,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
     using global::com.minera.Mvvm.Common;
     using Models.VokabelCore;
     using Resources;
-    using Services.File;
+    using global::com.minera.Mvvm.Services.File;
     using Utilities.Localization;
 
     public class FileActionItem : LanguageSensitiveViewModel

@@ -10,9 +10,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
     using Interfaces;
     using Models.VokabelCore;
     using Resources;
-    using Services.File;
-    using Services.Settings;
-    using Services.View;
+    using global::com.minera.Mvvm.Services.File;
+    using global::com.minera.Mvvm.Services.Settings;
+    using global::com.minera.Mvvm.Services.View;
     using TipsManager;
     using Utilities;
     using Utilities.Localization;

@@ -54,7 +54,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
         {
             get
             {
-                return ObjectSerializingType.UseReferenceObject;
+                return ObjectSerializingType.NoSerializing;
             }
         }
 
@@ -195,7 +195,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
         {
             // Cleanup happens only when the page is removed for good. Other navigation keeps the
             // list, cache and pending downloads.
-            if (navigationReason == NavigationFromReason.WhenRemovedFromNavigationStack)
+            if (navigationReason == NavigationFromReason.CurrentViewClosed)
             {
                 if (_CancelObject != null)
                 {
@@ -759,9 +759,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
                 if (_FilteredFileListCountText == null)
                 {
                     _FilteredFileListCountText = new ListCountText(
-                        StringId.EFILEONEFILE,
-                        StringId.EFILEMANYFILES,
-                        StringId.EFILENOFILES,
+                        Strings.ID.OpenExample_FileListCount_None,
+                        Strings.ID.OpenExample_FileListCount_One,
+                        Strings.ID.OpenExample_FileListCount_Multi,
                         FilteredFiles);
                 }
 
@@ -781,9 +781,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
                 if (_WordListCountText == null)
                 {
                     _WordListCountText = new ListCountText(
-                        StringId.WORDONE,
-                        StringId.WORDMANY,
-                        StringId.WORDNONE,
+                        Strings.ID.General_WordCount_None,
+                        Strings.ID.General_WordCount_One,
+                        Strings.ID.General_WordCount_Multi,
                         Words);
                 }
 

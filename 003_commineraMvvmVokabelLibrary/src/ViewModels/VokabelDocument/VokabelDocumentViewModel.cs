@@ -451,7 +451,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
         {
             get
             {
-                return ObjectSerializingType.Full;
+                return ObjectSerializingType.Global;
             }
         }
 
@@ -514,7 +514,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
                     throw new Exception("File was changed since last time it was open.");
                 }
 
-                Task<bool> readFileTask = this.ReadFile(ActiveFile, keepBusyState: true);
+                Task<bool> readFileTask = this.ReadFile(ActiveFile, runSynced: true);
                 readFileTask.Wait();
 
                 if (!readFileTask.Result)
@@ -651,7 +651,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
             // NOTE!!! Don't forget to update documentation about session handling
             // when you are changing this code.
 
-            if (navigationReason == NavigationFromReason.BackPressed &&
+            if (navigationReason == NavigationFromReason.CurrentViewClosed &&
                 ObjectId != null)
             {
                 // Remove the object from shared objects, to avoid memory leak.
@@ -823,11 +823,11 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
         {
             get
             {
-                if (BusyState == BusyStateEnum.Reading)
+                if (BusyState == BusyStateEnum.ReadingFile)
                 {
                     return T.Editor_BusyMode_Reading;
                 }
-                else if (BusyState == BusyStateEnum.Saving)
+                else if (BusyState == BusyStateEnum.SavingFile)
                 {
                     return T.Editor_BusyMode_Saving;
                 }
@@ -988,7 +988,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
         {
             IFileReference[] results = await IoC.Resolve<IFileDialogManager>().ShowOpenFileDialogAsync(T.Editor_Dialog_File_Open_Title,
                 T.Editor_Dialog_File_Open_OpenButton, ActiveFile, T.Editor_Dialog_File_Type_VokabelFile, this.OpenFileFilters, 
-                false, FileDialogOperationContext.Open);
+                false);
 
             // The first file is taken when the dialog returns results. null means the dialog was
             // cancelled.
@@ -1000,7 +1000,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
         {
             IFileReference fileRef = await IoC.Resolve<IFileDialogManager>().ShowSaveFileDialogAsync(T.Editor_Dialog_File_Save_Title,
                 T.Editor_Dialog_File_Save_SaveButton, ActiveFile, DefaultFileName, T.Editor_Dialog_File_Type_VokabelFile, 
-                this.SaveFileFilters, FileDialogOperationContext.Open);
+                this.SaveFileFilters);
 
             return fileRef;
         }
@@ -2855,7 +2855,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
                 mode = IncludeFlagMode.IncludeFlags;
                 probability = 100;
             }
-            else if (quizSettings.IncludeFlagMode != QuizSettings.IncludeFlags.None)
+            else if (quizSettings.IncludeFlagMode != QuizSettings.IncludeFlags.Never)
             {
                 mode = IncludeFlagMode.RandomFlags;
                 // The enum value itself is used as the inclusion probability, so its values must
@@ -3006,7 +3006,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
         {
             get
             {
-                if (this.IsInDesignMode)
+                if (IsInDesignMode)
                 {
                     return new QuizSettings();
                 }

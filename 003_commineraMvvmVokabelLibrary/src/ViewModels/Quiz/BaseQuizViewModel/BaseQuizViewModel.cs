@@ -10,7 +10,6 @@ using com.minera.Mvvm.Interfaces;
 using com.minera.Mvvm.Misc;
 using com.minera.Mvvm.Utilities;
 using com.minera.Mvvm.Utilities.ByteData;
-using com.minera.Mvvm.Dialog;
 using com.minera.Mvvm.Vokabel.Library.Models.Settings;
 using com.minera.Mvvm.Services.View;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument;
@@ -98,7 +97,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
         {
             get
             {
-                return ObjectSerializingType.SaveData;
+                return ObjectSerializingType.ViewDependent;
             }
         }
 
@@ -616,7 +615,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
             {
                 PlayRightSound();
             }
-            else if (AR == Quiz.AnswerResult.AllWrong)
+            else if (AR == Quiz.AnswerResult.Wrong)
             {
                 PlayWrongSound();
 
@@ -761,18 +760,18 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
                 DialogManagerButton DMB;
 
                 // On Windows Phone a yes/no dialog is shown; elsewhere a yes/no/cancel dialog. In
-                // both, Button2 is the default, so a dismissed dialog keeps the quiz open.
+                // both, No is the default, so a dismissed dialog keeps the quiz open.
                 if (Platform.IsWindowsPhone)
                 {
-                    DMB = await IoC.Resolve<IDialogManager>().OpenYesNoDialogAsync(T.Quiz_Quit_Dialog_Warning_Title, T.Quiz_Quit_Dialog_Warning_Message, T.GeneralButtonYes, T.GeneralButtonNo, DialogManagerImage.Question, DialogManagerButton.Button2, DialogManagerButton.Button2);
+                    DMB = await IoC.Resolve<IDialogManager>().OpenYesNoDialogAsync(T.Quiz_Quit_Dialog_Warning_Title, T.Quiz_Quit_Dialog_Warning_Message, T.GeneralButtonYes, T.GeneralButtonNo, DialogManagerImage.Question, DialogManagerButton.No, DialogManagerButton.No);
                 }
                 else
                 {
-                    DMB = await IoC.Resolve<IDialogManager>().OpenYesNoCancelDialogAsync(T.Quiz_Quit_Dialog_Warning_Title, T.Quiz_Quit_Dialog_Warning_Message, T.GeneralButtonYes, T.GeneralButtonNo, T.GeneralButtonCancel, DialogManagerImage.Question, DialogManagerButton.Button2, DialogManagerButton.Button3);
+                    DMB = await IoC.Resolve<IDialogManager>().OpenYesNoCancelDialogAsync(T.Quiz_Quit_Dialog_Warning_Title, T.Quiz_Quit_Dialog_Warning_Message, T.GeneralButtonYes, T.GeneralButtonNo, T.GeneralButtonCancel, DialogManagerImage.Question, DialogManagerButton.No, DialogManagerButton.Cancel);
                 }
 
-                // Only Button1 (yes) ends the quiz; no and cancel both leave it running.
-                if (DMB == DialogManagerButton.Button1)
+                // Only Yes ends the quiz; no and cancel both leave it running.
+                if (DMB == DialogManagerButton.Yes)
                 {
                     if (CCA != null)
                     {
@@ -800,9 +799,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
 
         public void OnNavigatedFrom(NavigationFromReason navigationReason)
         {
-            // Only on going back is this view model removed from the shared objects; other
+            // Only on closing the view is this view model removed from the shared objects; other
             // navigation keeps it so the page can return to it.
-            if (navigationReason == NavigationFromReason.GoBack)
+            if (navigationReason == NavigationFromReason.CurrentViewClosed)
             {
                 SharedObjects so = IoC.Resolve<SharedObjects>();
                 so.Objects.Remove(ObjectId);
@@ -890,7 +889,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
                 {
                     // The language checked follows the speech mode: question language when
                     // speaking the question, the answer language in every other speaking mode.
-                    if (QuizSpeechSettings.SpeechModeValue == QuizSpeechSettings.SpeechMode.DoNotSpeak)
+                    if (QuizSpeechSettings.SpeechModeValue == QuizSpeechSettings.SpeechMode.Off)
                     {
                         _IsSpeakable = false;
                     }

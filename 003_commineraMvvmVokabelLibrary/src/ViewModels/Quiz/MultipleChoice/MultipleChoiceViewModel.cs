@@ -184,7 +184,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.MultipleChoice
             // Answering turns AutoClose off for the rest of the quiz.
             AutoClose = false;
 
-            WordUnit wu = new WordUnit(alternative.Lines);
+            WordUnit wu = new WordUnit(alternative.Lines, false);
 
             String s = wu.ToString();
 

@@ -1,4 +1,3 @@
-using com.minera.Mvvm.Collections;
 using com.minera.Mvvm.Common;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel;
 using System.Collections.ObjectModel;

@@ -18,8 +18,8 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Utilities
             foreach (char c in line.ToCharArray())
             {
                 // With showNoneCharacters set, non-letters such as spaces or punctuation start as
-                // NonVisible, so only letters stay Remaining and need to be answered.
-                Letters.Add(new GameLetter(c, showNoneCharacters && !char.IsLetter(c) ? LetterState.NonVisible : LetterState.Remaining, view));
+                // AnsweredLight, so only letters stay NotAnswered and need to be answered.
+                Letters.Add(new GameLetter(c, showNoneCharacters && !char.IsLetter(c) ? LetterState.AnsweredLight : LetterState.NotAnswered, view));
             }
         }
 
@@ -47,9 +47,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Utilities
 
         public void ShowAllLetters()
         {
-            // Only Remaining letters change, so NonVisible characters keep their state and are not
+            // Only NotAnswered letters change, so AnsweredLight characters keep their state and are not
             // turned into Answered ones.
-            foreach (GameLetter letter in Letters.Where(o => o.State == LetterState.Remaining))
+            foreach (GameLetter letter in Letters.Where(o => o.State == LetterState.NotAnswered))
             {
                 letter.State = LetterState.Answered;
             }

@@ -81,7 +81,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Import
         {
             get
             {
-                return ObjectSerializingType.CreateObjectInContructor;
+                return ObjectSerializingType.NoSerializing;
             }
         }
 
@@ -506,7 +506,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Import
                 {
                     _HasReadRemoveAllStarsSetting = true;
 
-                    IRoamingSettings set = IoC.Resolve<ISettingsTypeResolver>().RoamingSettings;
+                    SettingsReadWriterAbstract set = IoC.Resolve<ISettingsTypeResolver>().RoamingSettings;
 
                     _RemoveAllStars = set.ValueAsBool(KeyImportRemoveAllStars, _RemoveAllStars);
                 }
@@ -519,7 +519,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Import
                 // The stored value is written even when the value did not change.
                 SetPropertyValue(ref _RemoveAllStars, value);
 
-                IRoamingSettings set = IoC.Resolve<ISettingsTypeResolver>().RoamingSettings;
+                SettingsReadWriterAbstract set = IoC.Resolve<ISettingsTypeResolver>().RoamingSettings;
                 set[KeyImportRemoveAllStars] = _RemoveAllStars;
             }
         }
@@ -530,10 +530,10 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Import
 
         public void OnNavigatedFrom(NavigationFromReason navigationReason)
         {
-            // Only leaving by going back ends the import. It then cancels any running work and
+            // Only closing the view ends the import. It then cancels any running work and
             // removes this object from the shared list. Other navigations keep it for a later
             // return.
-            if (navigationReason == NavigationFromReason.GoBackwardsPage)
+            if (navigationReason == NavigationFromReason.CurrentViewClosed)
             {
                 if (_CancelObject != null)
                 {
