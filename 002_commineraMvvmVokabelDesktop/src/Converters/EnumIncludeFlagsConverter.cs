@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Data;
-using com.minera.Mvvm.Vokabel.Library.Model;
 using com.minera.Mvvm.Vokabel.Library.Resources;
 using com.minera.Mvvm.Vokabel.Library.Utilities;
 

@@ -1,7 +1,6 @@
 namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Settings
 {
     using com.minera.Mvvm.Utilities;
-    using com.minera.Mvvm.Utilities.Delegates;
     using com.minera.Mvvm.Vokabel.Desktop.Utilities;
     using com.minera.Mvvm.Vokabel.Library.ViewModels.Settings;
     using System.Windows;

@@ -1,4 +1,3 @@
-using com.minera.Mvvm.Utilities.Delegates;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.Settings;
 using System.Windows;
 using System.Windows.Controls;
