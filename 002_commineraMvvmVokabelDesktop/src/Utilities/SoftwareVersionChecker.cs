@@ -31,7 +31,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Utilities
         {
             MainSettings lVokabelSettings = IoC.Resolve<MainSettings>();
 
-            if (lVokabelSettings.SoftwareUpdateCheckIntervall == MainSettings.SoftwareUpdateCheckIntervallEnum.NeverCheck)
+            if (lVokabelSettings.SoftwareUpdateCheckIntervall == MainSettings.SoftwareUpdateCheckIntervallEnum.Never)
             {
                 return;
             }
@@ -253,7 +253,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Utilities
                 var checkUri = await HttpServiceLocator.GetCheckVersionUriAsync();
                 var lUriBuilder = new UriQueryBuilder(checkUri, HttpServiceLocator.CheckVersionAction);
 
-                lUriBuilder.AddSoftwareParameters();
+                UriQueryBuilderHelper.AddSoftwareParameters(lUriBuilder);
 
                 var data = await HttpHelper.DownloadJsonObjectAsync<CheckVersionResult>(lUriBuilder, lCancellationHandler);
                 // A check cancelled during the download leaves the status and the last-check date

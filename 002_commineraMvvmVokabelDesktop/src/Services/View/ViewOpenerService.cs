@@ -1,5 +1,6 @@
 using com.minera.Mvvm.Services.View;
 using com.minera.Mvvm.Vokabel.Desktop.Windows.About;
+using com.minera.Mvvm.Vokabel.Desktop.Windows.Editor;
 using com.minera.Mvvm.Vokabel.Desktop.Windows.Editor.DocumentProperties;
 using com.minera.Mvvm.Vokabel.Desktop.Windows.Editor.Import;
 using com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Hangman;
@@ -58,6 +59,15 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Services.View
                 vm.AllowAutoSave = false;
 
                 datacontext = vm;
+            }
+            else if (viewtype == ViewTypes.EditorView)
+            {
+                // Another editor is a window of its own beside this one, not a dialog; it joins
+                // itself to the view model it is given.
+                window = new EditorWindow();
+                window.DataContext = datacontext;
+                window.Show();
+                return;
             }
             else if (viewtype == ViewTypes.DocumentProperites)
             {

@@ -39,14 +39,17 @@ namespace com.minera.Mvvm.Wpf.Services.File
             get { return _LatestChangedTime; }
         }
 
+        /// <summary>
+        /// Asking the file system is quick, so the async forms complete at once.
+        /// </summary>
         public Task<bool> UpdateLatestChangedTimeAsync()
         {
-            return Task.Run(() => UpdateLatestChangedTimeSync());
+            return Task.FromResult(UpdateLatestChangedTimeSync());
         }
 
         public Task<bool> UpdateFileNameAsync()
         {
-            return Task.Run(() => UpdateFileNameSync());
+            return Task.FromResult(UpdateFileNameSync());
         }
 
         /// <summary>
