@@ -106,14 +106,14 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
         }
 
         public static readonly System.Windows.DependencyProperty BackgroundModeProperty = System.Windows.DependencyProperty.Register("BackgroundMode", typeof(GameButtonBackgroundMode), typeof(GameButtonControl),
-            new System.Windows.PropertyMetadata(GameButtonBackgroundMode.Neutral, OnBackgroundModeChanged));
+            new System.Windows.PropertyMetadata(GameButtonBackgroundMode.Unanswered, OnBackgroundModeChanged));
 
         private static void OnBackgroundModeChanged(System.Windows.DependencyObject d, System.Windows.DependencyPropertyChangedEventArgs e)
         {
             GameButtonControl TheGameButtonControl = (GameButtonControl)d;
 
             // Every colour storyboard is stopped first, so only the one for the new mode is
-            // active. Neutral and any other value go to light gray.
+            // active. Unanswered and any other value go to light gray.
             TheGameButtonControl.StoryboardBackgroundToRight.Stop();
             TheGameButtonControl.StoryboardBackgroundToWrong.Stop();
             TheGameButtonControl.StoryboardBackgroundToUnanswered.Stop();
@@ -144,11 +144,11 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
         }
         
         /// <summary>
-        /// The default Hidden matches the button's starting Opacity of 0 and the Hidden start of
+        /// The default FadedOut matches the button's starting Opacity of 0 and the FadedOut start of
         /// _CurrentState.
         /// </summary>
         public static readonly System.Windows.DependencyProperty ExpectedStateProperty = System.Windows.DependencyProperty.Register("ExpectedState", typeof(ExpectedGameButtonState), typeof(GameButtonControl),
-            new System.Windows.PropertyMetadata(ExpectedGameButtonState.Hidden, OnExpectedStateChanged));
+            new System.Windows.PropertyMetadata(ExpectedGameButtonState.FadedOut, OnExpectedStateChanged));
 
          private static void OnExpectedStateChanged(System.Windows.DependencyObject d, System.Windows.DependencyPropertyChangedEventArgs e)
         {
@@ -167,7 +167,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
         }
 
         public static readonly System.Windows.DependencyProperty CurrentStateProperty = System.Windows.DependencyProperty.Register("CurrentState", typeof(CurrentGameButtonState), typeof(GameButtonControl),
-            new System.Windows.PropertyMetadata(CurrentGameButtonState.Hidden));
+            new System.Windows.PropertyMetadata(CurrentGameButtonState.FadedOut));
 
 
         public ICommand Command
@@ -188,7 +188,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
             TheButton.TheButton.Command = e.NewValue as ICommand;
         }
 
-        private CurrentGameButtonState _CurrentState = CurrentGameButtonState.Hidden;
+        private CurrentGameButtonState _CurrentState = CurrentGameButtonState.FadedOut;
 
         public GameButtonControl()
         {
@@ -228,13 +228,13 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
         void StoryboardFadeIn_Completed(object sender, object e)
         {
             // ExpectedState may have changed during the 0.3 s fade, so the machine runs again.
-            CurrentState = _CurrentState = CurrentGameButtonState.Shown;
+            CurrentState = _CurrentState = CurrentGameButtonState.FadedIn;
             UpdateStateMachine();
         }
 
         void StoryboardFadeOut_Completed(object sender, object e)
         {
-            CurrentState = _CurrentState = CurrentGameButtonState.Hidden;
+            CurrentState = _CurrentState = CurrentGameButtonState.FadedOut;
             UpdateStateMachine();
         }
 
@@ -244,30 +244,30 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
         /// </summary>
         private void UpdateStateMachine()
         {
-            if (ExpectedState == ExpectedGameButtonState.Hidden)
+            if (ExpectedState == ExpectedGameButtonState.FadedOut)
             {
-                if (_CurrentState == CurrentGameButtonState.Shown)
+                if (_CurrentState == CurrentGameButtonState.FadedIn)
                 {
                     // The machine reads the private field. CurrentState mirrors it for outside
                     // readers and is always set together with it.
-                    CurrentState = _CurrentState = CurrentGameButtonState.Hiding;
+                    CurrentState = _CurrentState = CurrentGameButtonState.FadingOut;
                     StoryboardFadeOut.Begin();
                 }
-                else if (_CurrentState == CurrentGameButtonState.Showing)
+                else if (_CurrentState == CurrentGameButtonState.FadingIn)
                 {
-                    // Hiding was asked for during a fade-in. The fade-in is cut short and the
-                    // state set to Shown, so the recursive call takes the Shown branch and starts
+                    // Fading out was asked for during a fade-in. The fade-in is cut short and the
+                    // state set to FadedIn, so the recursive call takes the FadedIn branch and starts
                     // the fade-out.
                     StoryboardFadeIn.Stop();
-                    CurrentState = _CurrentState = CurrentGameButtonState.Shown;
+                    CurrentState = _CurrentState = CurrentGameButtonState.FadedIn;
                     UpdateStateMachine();
                 }
             }
-            else if (ExpectedState == ExpectedGameButtonState.Visible)
+            else if (ExpectedState == ExpectedGameButtonState.FadedIn)
             {
-                // Only Hidden starts a fade-in. During Hiding nothing happens here: the fade-out
+                // Only FadedOut starts a fade-in. During FadingOut nothing happens here: the fade-out
                 // finishes first, and its Completed handler calls back in to fade in.
-                if (_CurrentState == CurrentGameButtonState.Hidden)
+                if (_CurrentState == CurrentGameButtonState.FadedOut)
                 {
                     // The content is copied into the display only when a fade-in starts. ShowLines
                     // picks whether it comes from Text or from Lines.
@@ -279,7 +279,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
                     {
                         LinesControl.ItemsSource = Lines;
                     }
-                    CurrentState = _CurrentState = CurrentGameButtonState.Showing;
+                    CurrentState = _CurrentState = CurrentGameButtonState.FadingIn;
                     StoryboardFadeIn.Begin();
                 }
             }

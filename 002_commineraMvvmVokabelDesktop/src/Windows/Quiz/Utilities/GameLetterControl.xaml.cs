@@ -33,7 +33,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
                 typeof(LetterState),
                 typeof(GameLetterControl),
                 new PropertyMetadata(
-                    LetterState.Normal,
+                    LetterState.NotAnswered,
                     OnStateChanged));
 
         public static readonly DependencyProperty ShouldFadeOutProperty =
@@ -147,21 +147,21 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
                 return;
             }
 
-            // Normal runs no animation. ShowLetterIsFinished then stays false, and a requested
+            // NotAnswered runs no animation. ShowLetterIsFinished then stays false, and a requested
             // fade-out stays pending.
-            if (State != LetterState.Normal)
+            if (State != LetterState.NotAnswered)
             {
                 ColorAnimation ca = (ColorAnimation)StoryboardShowLetter.Children[1];
                 Color c = ca.To.Value;
 
-                if (State == LetterState.Written)
+                if (State == LetterState.AnsweredLight)
                 {
-                    // Written keeps the target color at half opacity (alpha 128).
+                    // AnsweredLight keeps the target color at half opacity (alpha 128).
                     ca.To = Color.FromArgb(128, c.R, c.G, c.B);
                 }
-                else if (State == LetterState.WrongWritten)
+                else if (State == LetterState.AnsweredWrong)
                 {
-                    // WrongWritten reorders the target's channels: red takes blue, green stays,
+                    // AnsweredWrong reorders the target's channels: red takes blue, green stays,
                     // blue takes green, alpha kept.
                     ca.To = Color.FromArgb(c.A, c.B, c.G, c.G);
                 }
