@@ -318,7 +318,7 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
                 }
 
                 // This is for new editor.
-                bool canSave;
+                Task<bool> canSaveTask;
                 // With AutoSaveOnClose, a dirty document is saved without asking and the save
                 // error handler may offer to continue. A clean document closes at once.
                 if (AutoSaveOnClose)
@@ -327,23 +327,28 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
                     // Save, if needed, not saving will close without saving.
                     if (IsDocumentDirty)
                     {
-                        canSave = await SaveOrAskForSaveName(true);
+                        canSaveTask = SaveOrAskForSaveName(true);
                     }
                     else
                     {
-                        canSave = true;
+                        canSaveTask = Task.FromResult(true);
                     }
                 }
                 else
                 {
-                    canSave = await VerifyIfSavedAsync();
+                    canSaveTask = VerifyIfSavedAsync();
                 }
+
+                // A closing view reads CancelClose as soon as this method first waits, so an
+                // answer that comes later, such as the end of a save, closes through Close.
+                bool answeredAtOnce = canSaveTask.IsCompleted;
+                bool canSave = await canSaveTask;
 
                 // When closing from an event, clearing CancelClose lets that close go ahead; from
                 // the command, Close invokes OnViewModelClose.
                 if (canSave)
                 {
-                    if (closeArgs != null)
+                    if (closeArgs != null && answeredAtOnce)
                     {
                         closeArgs.CancelClose = false;
                     }
