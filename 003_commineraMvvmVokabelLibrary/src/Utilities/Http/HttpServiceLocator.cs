@@ -78,7 +78,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Utilities.Http
         {
             if (FetchedData == null)
             {
-                UriQueryBuilder builder = new UriQueryBuilder("http://www.vocab-services.example/services/servicelocator/vokabel/services");
+                UriQueryBuilder builder = new UriQueryBuilder(Environment.GetEnvironmentVariable("SERVICE_LOCATOR_URI") ?? "http://www.vocab-services.example/services/servicelocator/vokabel/services");
 
                 FetchedData = await HttpHelper.DownloadJsonObjectAsync<VokabelServiceLocatorData>(builder);
             }
