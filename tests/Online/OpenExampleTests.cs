@@ -1,6 +1,5 @@
 using com.minera.Mvvm.Interfaces;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample;
-using System;
 using System.Threading.Tasks;
 using Xunit;
 using static com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample.OpenExampleViewModel;
@@ -26,7 +25,7 @@ namespace com.minera.Mvvm.Vokabel.Tests.Online
             Assert.Equal(3, vm.FilteredFileListCountText.Count);
 
             vm.SearchFilter = "colours ben";
-            await Until(() => vm.FilteredFiles.Count == 1);
+            await StubServiceFixture.Until(() => vm.FilteredFiles.Count == 1);
             Assert.Equal(3, vm.FilteredFiles[0].ItemCount);
         }
 
@@ -36,7 +35,7 @@ namespace com.minera.Mvvm.Vokabel.Tests.Online
             OpenExampleViewModel vm = await OpenList();
 
             vm.SelectedFile = vm.FilteredFiles[0];
-            await Until(() => vm.FetchingFileState == FetchingFileStateEnum.FetchingFileDone);
+            await StubServiceFixture.Until(() => vm.FetchingFileState == FetchingFileStateEnum.FetchingFileDone);
 
             Assert.Equal(vm.SelectedFile.Author, vm.DownloadedBook.Author);
             Assert.Equal(vm.SelectedFile.ItemCount, vm.Words.Count);
@@ -63,18 +62,8 @@ namespace com.minera.Mvvm.Vokabel.Tests.Online
         {
             OpenExampleViewModel vm = new OpenExampleViewModel();
             vm.OnNavigatedTo(NavigationToReason.CurrentViewCreated);
-            await Until(() => vm.FetchingListState != FetchingListStateEnum.FetchingFileList);
+            await StubServiceFixture.Until(() => vm.FetchingListState != FetchingListStateEnum.FetchingFileList);
             return vm;
-        }
-
-        private static async Task Until(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-            {
-                await Task.Delay(50);
-            }
-
-            Assert.True(condition());
         }
     }
 }

@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace com.minera.Mvvm.Vokabel.Tests.Online
@@ -59,6 +60,19 @@ namespace com.minera.Mvvm.Vokabel.Tests.Online
         public void Dispose()
         {
             Stop();
+        }
+
+        /// <summary>
+        /// Waits up to ten seconds for what the program does in the background.
+        /// </summary>
+        public static async Task Until(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                await Task.Delay(50);
+            }
+
+            Assert.True(condition());
         }
 
         private class DirectDispatcher : IDispatcherService
