@@ -1,6 +1,6 @@
+using com.minera.Mvvm.Services.Process;
 using com.minera.Mvvm.Utilities;
 using com.minera.Mvvm.Vokabel.Desktop.Utilities;
-using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -23,7 +23,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.About
         private void Hyperlink_Click(object sender, RoutedEventArgs e)
         {
             // Opens the Fluent.Ribbon project page through the shell's default handler.
-            Process.Start("https://github.com/fluentribbon/Fluent.Ribbon");
+            IoC.Resolve<IUriLauncherService>().LaunchUri("https://github.com/fluentribbon/Fluent.Ribbon");
         }
     }
 }

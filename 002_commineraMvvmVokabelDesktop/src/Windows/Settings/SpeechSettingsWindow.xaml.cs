@@ -1,8 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
+using com.minera.Mvvm.Services.Process;
+using com.minera.Mvvm.Utilities;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.Settings;
 
 namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Settings
@@ -28,7 +29,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Settings
         {
             // Hands the link to the shell so it opens in the default browser instead of navigating
             // inside the window.
-            Process.Start(e.Uri.ToString());
+            IoC.Resolve<IUriLauncherService>().LaunchUri(e.Uri);
         }
     }
 }
