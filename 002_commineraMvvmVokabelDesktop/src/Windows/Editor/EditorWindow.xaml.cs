@@ -150,7 +150,13 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Editor
             {
                 await vm.SaveIfDirty();
             }
-            else if (!await vm.AskForFilenameAndSaveAsync(false))
+            else
+            {
+                await vm.AskForFilenameAndSaveAsync(false);
+            }
+
+            // A cancelled or failed save (the view model has told the user) leaves nothing to send.
+            if (!vm.HasFileName || vm.Document.IsDirty)
             {
                 return;
             }
