@@ -72,15 +72,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Editor
             // again.
             if (e.PropertyName == "ListHasFocus" && ViewModel != null && ViewModel.ListHasFocus)
             {
-                ListViewItem item = WordList.ItemContainerGenerator.ContainerFromIndex(WordList.SelectedIndex) as ListViewItem;
-                if (item != null)
-                {
-                    item.Focus();
-                }
-                else
-                {
-                    WordList.Focus();
-                }
+                FocusSelectedWord();
             }
         }
 
@@ -204,7 +196,8 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Editor
                 default: return;
             }
 
-            if (vm.IsEditing)
+            bool wasEditing = vm.IsEditing;
+            if (wasEditing)
             {
                 // While a word is edited, the text box keeps the keys that do not end or move the
                 // edit.
@@ -222,6 +215,12 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Editor
 
             vm.OnKeyPress(key);
             e.Handled = true;
+
+            // An ended or cancelled edit hides its text box; the list takes the keys again.
+            if (wasEditing && !vm.IsEditing)
+            {
+                FocusSelectedWord();
+            }
         }
 
         /// <summary>
@@ -340,6 +339,19 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Editor
             }
 
             vm.UpdateDataFromNewWordListOrder();
+        }
+
+        private void FocusSelectedWord()
+        {
+            ListViewItem item = WordList.ItemContainerGenerator.ContainerFromIndex(WordList.SelectedIndex) as ListViewItem;
+            if (item != null)
+            {
+                item.Focus();
+            }
+            else
+            {
+                WordList.Focus();
+            }
         }
 
         /// <summary>
