@@ -75,8 +75,11 @@ namespace com.minera.Mvvm.Vokabel.Desktop
             mainSettings.ReadSettingsAndSetLanguage();
             IoC.Register(mainSettings);
 
+            // The shared quiz settings are changed from the editor too, and a quiz reads them
+            // back from the store, so each change is stored at once.
             QuizSettings quizSettings = new QuizSettings();
             quizSettings.ReadSettings();
+            quizSettings.AutoSaveSettings = true;
             IoC.Register(quizSettings);
 
             SpeechSettings speechSettings = new SpeechSettings();
