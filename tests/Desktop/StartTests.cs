@@ -1,0 +1,96 @@
+using com.minera.Mvvm.Services.File;
+using com.minera.Mvvm.Services.Settings;
+using com.minera.Mvvm.Utilities;
+using com.minera.Mvvm.Vokabel.Library.Models.Settings;
+using com.minera.Mvvm.Vokabel.Library.Models.VokabelCore;
+using com.minera.Mvvm.Vokabel.Library.ViewModels.Settings;
+using com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument;
+using com.minera.Mvvm.Wpf.Services.File;
+using com.minera.Mvvm.Wpf.Services.Settings;
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace com.minera.Mvvm.Vokabel.Tests.Desktop
+{
+    public class StartTests
+    {
+        /// <summary>
+        /// Types a word into the new-word row, as the list's cells do.
+        /// </summary>
+        public static void AddWord(VokabelDocumentViewModel editor, string word0, string word1)
+        {
+            int row = editor.Words.Count - 1;
+            editor.StartEdit(row);
+            editor.Words[row].Language0Strings[0].Text = word0;
+            editor.Words[row].Language1Strings[0].Text = word1;
+            editor.StopEdit();
+        }
+
+        [Fact]
+        public void A_new_book_saved_as_a_file_opens_again_and_heads_the_recent_files()
+        {
+            TestApp app = new TestApp();
+            Selection selection;
+            VokabelDocumentViewModel editor = app.NewEditor(out selection);
+            AddWord(editor, "dog", "Hund");
+            AddWord(editor, "cat", "Katze");
+
+            string path = app.FilePath("animals.gls");
+            app.FileDialogs.Picks.Enqueue(new[] { path });
+            editor.CommandSaveAs.Execute(null);
+            TestApp.WaitFor(() => File.Exists(path) && !editor.IsBusy);
+
+            VokabelDocumentViewModel reopened = app.NewEditor(out selection);
+            reopened.OpenFile(new FileReference(path));
+            TestApp.WaitFor(() => reopened.Document.Words.Count == 2);
+
+            Assert.Equal(new[] { "dog - Hund", "cat - Katze" }, reopened.Document.Words.Select(w => w.ToString()));
+            Assert.Equal(path, IoC.Resolve<ISettingsTypeResolver>().RecentFiles.GetMostRecentFiles()[0].FullPathAndFileName);
+            Assert.Equal("animals", reopened.RecentFileList.RecentFiles[0].FileName);
+        }
+
+        [Fact]
+        public void Settings_written_by_the_main_and_quiz_settings_read_back_in_a_new_instance()
+        {
+            TestApp app = new TestApp();
+            MainSettings main = new MainSettings();
+            main.ReadSettings();
+            main.SoftwareUpdateCheckIntervall = MainSettings.SoftwareUpdateCheckIntervallEnum.OncePerMonth;
+            main.ShowTips = false;
+            main.SaveSettings();
+            QuizSettings quiz = new QuizSettings();
+            quiz.IncludeFlagMode = QuizSettings.IncludeFlags.Percent30;
+            quiz.Order = QuizOrder.BackwardOrder;
+            quiz.SaveSettings();
+
+            // A new store over the same folder reads what the first one wrote.
+            IoC.Register<ISettingsTypeResolver>(new SettingsTypeResolver(Path.Combine(app.Folder, "local"), Path.Combine(app.Folder, "roaming")));
+            MainSettings mainRead = new MainSettings();
+            mainRead.ReadSettings();
+            QuizSettings quizRead = new QuizSettings();
+            quizRead.ReadSettings();
+
+            Assert.Equal(MainSettings.SoftwareUpdateCheckIntervallEnum.OncePerMonth, mainRead.SoftwareUpdateCheckIntervall);
+            Assert.False(mainRead.ShowTips);
+            Assert.Equal(QuizSettings.IncludeFlags.Percent30, quizRead.IncludeFlagMode);
+            Assert.Equal(QuizOrder.BackwardOrder, quizRead.Order);
+        }
+
+        [Fact]
+        public async Task A_failed_save_leaves_the_old_file_whole()
+        {
+            TestApp app = new TestApp();
+            string path = app.FilePath("book.gls");
+            File.WriteAllText(path, "old");
+
+            await Assert.ThrowsAsync<IOException>(() => new FileManager().WriteFileAsync(new FileReference(path),
+                (file, stream, token) => { stream.WriteByte(1); throw new IOException("disk full"); }, CancellationToken.None));
+
+            Assert.Equal("old", File.ReadAllText(path));
+        }
+    }
+}
