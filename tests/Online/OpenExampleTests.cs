@@ -1,6 +1,6 @@
 using com.minera.Mvvm.Interfaces;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample;
-using System.Threading.Tasks;
+using com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument;
 using Xunit;
 using static com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample.OpenExampleViewModel;
 
@@ -17,40 +17,47 @@ namespace com.minera.Mvvm.Vokabel.Tests.Online
         }
 
         [Fact]
-        public async Task ListLoadsCountsAndFilterNarrowsIt()
+        public void ListLoadsCountsAndFilterNarrowsIt()
         {
-            OpenExampleViewModel vm = await OpenList();
+            new TestApp();
+            OpenExampleViewModel vm = OpenList();
 
             Assert.Equal(FetchingListStateEnum.FetchingFileListDone, vm.FetchingListState);
             Assert.Equal(3, vm.FilteredFileListCountText.Count);
 
             vm.SearchFilter = "colours ben";
-            await StubServiceFixture.Until(() => vm.FilteredFiles.Count == 1);
+            TestApp.WaitFor(() => vm.FilteredFiles.Count == 1);
             Assert.Equal(3, vm.FilteredFiles[0].ItemCount);
         }
 
         [Fact]
-        public async Task SelectingABookFetchesAndPreviewsItsWords()
+        public void SelectingABookPreviewsItsWordsAndOpenPutsItIntoTheEditorThatAsked()
         {
-            OpenExampleViewModel vm = await OpenList();
+            Selection selection;
+            VokabelDocumentViewModel editor = new TestApp().NewEditor(out selection);
+            OpenExampleViewModel vm = OpenList();
+            vm.TargetId = editor.ObjectId;
 
             vm.SelectedFile = vm.FilteredFiles[0];
-            await StubServiceFixture.Until(() => vm.FetchingFileState == FetchingFileStateEnum.FetchingFileDone);
+            TestApp.WaitFor(() => vm.FetchingFileState == FetchingFileStateEnum.FetchingFileDone);
 
             Assert.Equal(vm.SelectedFile.Author, vm.DownloadedBook.Author);
             Assert.Equal(vm.SelectedFile.ItemCount, vm.Words.Count);
-            Assert.True(vm.CommandOpen.CanExecute(null));
+
+            vm.CommandOpen.Execute(null);
+
+            Assert.Same(vm.DownloadedBook, editor.Document);
+            Assert.Equal(vm.SelectedFile.ItemCount + 1, editor.Words.Count);
         }
 
         [Fact]
-        public async Task ServiceDownShowsFailedList()
+        public void ServiceDownShowsFailedList()
         {
+            new TestApp();
             Service.Stop();
             try
             {
-                OpenExampleViewModel vm = await OpenList();
-
-                Assert.Equal(FetchingListStateEnum.FetchingFileListFailed, vm.FetchingListState);
+                Assert.Equal(FetchingListStateEnum.FetchingFileListFailed, OpenList().FetchingListState);
             }
             finally
             {
@@ -58,11 +65,11 @@ namespace com.minera.Mvvm.Vokabel.Tests.Online
             }
         }
 
-        private static async Task<OpenExampleViewModel> OpenList()
+        private static OpenExampleViewModel OpenList()
         {
             OpenExampleViewModel vm = new OpenExampleViewModel();
             vm.OnNavigatedTo(NavigationToReason.CurrentViewCreated);
-            await StubServiceFixture.Until(() => vm.FetchingListState != FetchingListStateEnum.FetchingFileList);
+            TestApp.WaitFor(() => vm.FetchingListState != FetchingListStateEnum.FetchingFileList);
             return vm;
         }
     }

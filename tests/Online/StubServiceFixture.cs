@@ -1,21 +1,15 @@
-using com.minera.Mvvm.Services.Dispatcher;
-using com.minera.Mvvm.Services.Version;
-using com.minera.Mvvm.Utilities;
-using com.minera.Mvvm.Vokabel.Library.Utilities;
 using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading.Tasks;
 using Xunit;
 
 namespace com.minera.Mvvm.Vokabel.Tests.Online
 {
     /// <summary>
     /// Starts the stand-in service (stubs/VokabelService, built with the tests) on a free loopback
-    /// port, points the program at it through SERVICE_LOCATOR_URI and registers what the program
-    /// registers at start; only the dispatcher is the tests' own.
+    /// port and points the program at it through SERVICE_LOCATOR_URI.
     /// </summary>
     public class StubServiceFixture : IDisposable
     {
@@ -32,12 +26,6 @@ namespace com.minera.Mvvm.Vokabel.Tests.Online
 
             Environment.SetEnvironmentVariable("SERVICE_LOCATOR_URI", "http://127.0.0.1:" + Port + "/services");
             Start();
-
-            ApplicationVersion version = new ApplicationVersion();
-            version.Init(typeof(StubServiceFixture).Assembly.FullName);
-            IoC.Register(version);
-            IoC.Register(new SharedObjects());
-            IoC.Register<IDispatcherService>(new DirectDispatcher());
         }
 
         public void Start()
@@ -60,32 +48,6 @@ namespace com.minera.Mvvm.Vokabel.Tests.Online
         public void Dispose()
         {
             Stop();
-        }
-
-        /// <summary>
-        /// Waits up to ten seconds for what the program does in the background.
-        /// </summary>
-        public static async Task Until(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-            {
-                await Task.Delay(50);
-            }
-
-            Assert.True(condition());
-        }
-
-        private class DirectDispatcher : IDispatcherService
-        {
-            public void CheckBeginInvokeOnUI(Action action)
-            {
-                action();
-            }
-
-            public void RunLaterOnUI(Action action)
-            {
-                action();
-            }
         }
     }
 
