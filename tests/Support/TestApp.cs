@@ -73,6 +73,7 @@ namespace com.minera.Mvvm.Vokabel.Tests
 
             QuizSettings quizSettings = new QuizSettings();
             quizSettings.ReadSettings();
+            quizSettings.AutoSaveSettings = true;
             IoC.Register(quizSettings);
 
             SpeechSettings speechSettings = new SpeechSettings();
