@@ -2815,7 +2815,6 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
             QuizSettings quizSettings = IoC.Resolve<QuizSettings>();
             CorrectionSettings corrSettings = new CorrectionSettings();
 
-            quizSettings.ReadSettings();
             corrSettings.ReadSettings();
 
             RequizTypeMode requizmode = RequizTypeMode.None;

@@ -247,12 +247,12 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Result
             // TotalQuizWords.
             var w = quiz.getBookWord(pos);
 
-            // Index 0 holds the question language's strings and index 1 the answer language's,
-            // matching Language0 and Language1.
-            foreach (string s in w.Words[0].Words)
+            // Language0Strings holds the question language's strings and Language1Strings the
+            // answer language's, matching Language0 and Language1.
+            foreach (string s in w.Words[quiz.LanguageQuery].Words)
                 _Language0Strings.Add(s);
 
-            foreach (string s in w.Words[1].Words)
+            foreach (string s in w.Words[quiz.LanguageAnswer].Words)
                 _Language1Strings.Add(s);
         }
 
