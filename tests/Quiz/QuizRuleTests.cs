@@ -49,6 +49,7 @@ namespace com.minera.Mvvm.Vokabel.Tests.Quizzes
             quiz.CommandAnswer.Execute(null);
 
             Assert.Equal(new[] { right, wrong }, new[] { quiz.TotalRightCount, quiz.TotalErrorCount });
+            // A word that needs all its answers waits with one of them given.
             Assert.Equal(right + wrong == 0 ? 1 : 0, quiz.CurrentWordAnswerCount);
             string title = dialog == "wrong" ? Strings.Instance.Quiz_General_Dialog_Wrong_Title
                 : dialog == "synonyms" ? Strings.Instance.Quiz_General_Dialog_Right_But_Synonyms_Title : null;
