@@ -280,9 +280,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
                     MultiFlagToggleEvent flagEvent = (MultiFlagToggleEvent)ev;
                     doMultiToggleFlag(flagEvent.WordPositions, flagEvent.Language);
 
-                    // For this event type the value returned is the number of toggled words, not a
-                    // position.
-                    return flagEvent.WordPositions.Length;
+                    return flagEvent.WordPositions[0];
                 }
 
                 return UnknownUndoPos;
@@ -352,7 +350,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
                     MultiFlagToggleEvent flagEvent = (MultiFlagToggleEvent)ev;
                     doMultiToggleFlag(flagEvent.WordPositions, flagEvent.Language);
 
-                    return flagEvent.WordPositions.Length;
+                    return flagEvent.WordPositions[0];
                 }
 
                 return UnknownUndoPos;

@@ -1189,7 +1189,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
                     // Every row from the first deleted position to the end has shifted, so its
                     // ListIndex and WordPos are rewritten.
                     UpdateWordPositions(selectedWordsPositions[0]);
-                    UpdateUndoRedoState();
+                    OnNumberOfWordsChanged(false);
                 }
             }
         }
@@ -1481,10 +1481,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
 
                         if (pos2 < 0)
                         {
-                            // When there is no trailing newline, this takes text.Length - 1 as the
-                            // end, so the substring leaves off the final character. With "a\tb",
-                            // the line read is "a\t".
-                            pos2 = text.Length - 1;
+                            // Without a trailing newline the last line runs to the end of the
+                            // text.
+                            pos2 = text.Length;
                             isLast = true;
 
                             if (pos2 < pos)
