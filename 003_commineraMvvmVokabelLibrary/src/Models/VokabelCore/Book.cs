@@ -1233,6 +1233,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
 
             int fileVersion = TextFile;
             int NumberOfWordsRead = -1;
+            String firstLine = line;
 
             // The exact names are checked before the prefix match, since every known header also
             // starts with the prefix.
@@ -1361,7 +1362,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
             }
             else
             {
-                ReadSimpleWords(line, reader, false, false, cancelObject, NumberOfWordsRead);
+                ReadSimpleWords(firstLine, reader, false, false, cancelObject, NumberOfWordsRead);
             }
 
             // Reached only if cancellation arrives after the word loops ended, because the loops

@@ -400,11 +400,14 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Import
                     // Treats the file as reversed when either language of one book starts with the
                     // opposite language of the other, case-insensitively. For example, main
                     // "German"/"English" against file "Eng"/"Ger" flips. Prefix matching lets
-                    // short codes match full names.
-                    if (mainBook.Language[0].ToLower().StartsWith(book.Language[1].ToLower())
-                        || mainBook.Language[1].ToLower().StartsWith(book.Language[0].ToLower())
-                        || book.Language[0].ToLower().StartsWith(mainBook.Language[1].ToLower())
-                        || book.Language[1].ToLower().StartsWith(mainBook.Language[0].ToLower()))
+                    // short codes match full names. An empty name, as in a plain text file,
+                    // matches nothing.
+                    Func<string, string, bool> startsWith = (name, start) => start.Length > 0 && name.ToLower().StartsWith(start.ToLower());
+
+                    if (startsWith(mainBook.Language[0], book.Language[1])
+                        || startsWith(mainBook.Language[1], book.Language[0])
+                        || startsWith(book.Language[0], mainBook.Language[1])
+                        || startsWith(book.Language[1], mainBook.Language[0]))
                     {
                         turnLanguages = true;
                     }
