@@ -94,8 +94,6 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Header
             }
             set
             {
-                // With AutoUpdate false, a change does not re-evaluate the speech-settings command
-                // for Language0.
                 if (SetPropertyValue(ref _Language0, value) && AutoUpdate)
                 {
                     Document.Language0 = value;
@@ -104,9 +102,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Header
                     {
                         SaveDefaultSettings();
                     }
-
-                    CommandOpenSpeechSettingsLanguage0.RaiseCanExecuteChanged();
                 }
+
+                CommandOpenSpeechSettingsLanguage0.RaiseCanExecuteChanged();
             }
         }
 
@@ -126,9 +124,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Header
                     {
                         SaveDefaultSettings();
                     }
-
-                    CommandOpenSpeechSettingsLanguage1.RaiseCanExecuteChanged();
                 }
+
+                CommandOpenSpeechSettingsLanguage1.RaiseCanExecuteChanged();
             }
         }
 
