@@ -111,6 +111,7 @@ namespace com.minera.Mvvm.Vokabel.Tests.Editor
             VokabelDocumentViewModel editor = app.NewEditor(out selection);
             try
             {
+                // Position 0 is the system's language, then English, Swedish, German.
                 MainSettings settings = OpenSettings(editor, app);
                 settings.LanguagePosition = 3;
                 settings.SoftwareUpdateCheckIntervall = MainSettings.SoftwareUpdateCheckIntervallEnum.Never;
