@@ -2814,6 +2814,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
             QuizSettings quizSettings = IoC.Resolve<QuizSettings>();
             CorrectionSettings corrSettings = new CorrectionSettings();
 
+            quizSettings.ReadSettings();
             corrSettings.ReadSettings();
 
             RequizTypeMode requizmode = RequizTypeMode.None;
