@@ -18,26 +18,14 @@ namespace com.minera.Mvvm.Vokabel.Tests.Desktop
 {
     public class StartTests
     {
-        /// <summary>
-        /// Types a word into the new-word row, as the list's cells do.
-        /// </summary>
-        public static void AddWord(VokabelDocumentViewModel editor, string word0, string word1)
-        {
-            int row = editor.Words.Count - 1;
-            editor.StartEdit(row);
-            editor.Words[row].Language0Strings[0].Text = word0;
-            editor.Words[row].Language1Strings[0].Text = word1;
-            editor.StopEdit();
-        }
-
         [Fact]
         public void A_new_book_saved_as_a_file_opens_again_and_heads_the_recent_files()
         {
             TestApp app = new TestApp();
             Selection selection;
             VokabelDocumentViewModel editor = app.NewEditor(out selection);
-            AddWord(editor, "dog", "Hund");
-            AddWord(editor, "cat", "Katze");
+            TestApp.AddWord(editor, "dog", "Hund");
+            TestApp.AddWord(editor, "cat", "Katze");
 
             string path = app.FilePath("animals.gls");
             app.FileDialogs.Picks.Enqueue(new[] { path });

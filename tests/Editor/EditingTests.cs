@@ -19,7 +19,7 @@ namespace com.minera.Mvvm.Vokabel.Tests.Editor
             VokabelDocumentViewModel editor = app.NewEditor(out selection);
             for (int i = 0; i < words.Length; i += 2)
             {
-                StartTests.AddWord(editor, words[i], words[i + 1]);
+                TestApp.AddWord(editor, words[i], words[i + 1]);
             }
             editor.StopEdit();
             return editor;
@@ -111,7 +111,7 @@ namespace com.minera.Mvvm.Vokabel.Tests.Editor
                     editor.OnCharacterPress('e', null);
                     editor.OnKeyPress(KeyType.Enter);
                     break;
-                case "add": StartTests.AddWord(editor, "emu", "Emu"); editor.StopEdit(); break;
+                case "add": TestApp.AddWord(editor, "emu", "Emu"); editor.StopEdit(); break;
             }
 
             Assert.Equal(after, Rows(editor));

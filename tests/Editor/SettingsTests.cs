@@ -74,7 +74,7 @@ namespace com.minera.Mvvm.Vokabel.Tests.Editor
             Assert.Equal(new[] { 2, 0.4 }, new[] { stored.Rate, stored.Volume });
             Assert.True(editor.IsLanguage0Speakable);
             Assert.False(editor.IsLanguage1Speakable);
-            StartTests.AddWord(editor, "hej", "hallo");
+            TestApp.AddWord(editor, "hej", "hallo");
             editor.SelectedWordListIndex = 0;
             editor.OnKeyPress(KeyType.F5);
             Assert.Equal("hej", Assert.Single(app.Speech.Spoken).Trim());

@@ -28,7 +28,7 @@ namespace com.minera.Mvvm.Vokabel.Tests.Quizzes
             editor.Document.Language1 = "German";
             foreach (string word in words)
             {
-                StartTests.AddWord(editor, word.Split('=')[0], word.Split('=')[1]);
+                TestApp.AddWord(editor, word.Split('=')[0], word.Split('=')[1]);
             }
 
             Settings(s => s.QuizSettings.QuizCount = 1);

@@ -93,6 +93,18 @@ namespace com.minera.Mvvm.Vokabel.Tests
             return editor;
         }
 
+        /// <summary>
+        /// Types a word into the new-word row, as the list's cells do.
+        /// </summary>
+        public static void AddWord(VokabelDocumentViewModel editor, string word0, string word1)
+        {
+            int row = editor.Words.Count - 1;
+            editor.StartEdit(row);
+            editor.Words[row].Language0Strings[0].Text = word0;
+            editor.Words[row].Language1Strings[0].Text = word1;
+            editor.StopEdit();
+        }
+
         public string FilePath(string name)
         {
             Directory.CreateDirectory(Folder);
