@@ -1,5 +1,6 @@
 using com.minera.Mvvm.Services.Clipboard;
 using System;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Interop;
@@ -59,22 +60,34 @@ namespace com.minera.Mvvm.Wpf.Services.Clipboard
             return System.Windows.Clipboard.ContainsText();
         }
 
+        /// <summary>
+        /// Bytes go on the clipboard as a stream, which is kept as it is rather than serialized,
+        /// and come back from it as bytes.
+        /// </summary>
+        private static object ToClipboard(object data)
+        {
+            byte[] bytes = data as byte[];
+            return bytes != null ? new MemoryStream(bytes) : data;
+        }
+
         public void SetData(object data, string dataformat)
         {
-            System.Windows.Clipboard.SetData(dataformat, data);
+            System.Windows.Clipboard.SetData(dataformat, ToClipboard(data));
         }
 
         public void SetDataAndText(object data, string dataformat, string text)
         {
             DataObject dataObject = new DataObject();
-            dataObject.SetData(dataformat, data);
+            dataObject.SetData(dataformat, ToClipboard(data));
             dataObject.SetText(text);
             System.Windows.Clipboard.SetDataObject(dataObject, true);
         }
 
         public object GetData(string dataformat)
         {
-            return System.Windows.Clipboard.GetData(dataformat);
+            object data = System.Windows.Clipboard.GetData(dataformat);
+            MemoryStream stream = data as MemoryStream;
+            return stream != null ? stream.ToArray() : data;
         }
 
         public bool ContainsData(string dataformat)
