@@ -94,10 +94,11 @@ namespace com.minera.Mvvm.Vokabel.Desktop
             VokabelDocumentViewModel editor = new VokabelDocumentViewModel();
             IoC.Resolve<SharedObjects>().Add(editor);
 
+            // A file named on the command line opens as any other, so a failed read shows its
+            // message and leaves the empty book open.
             if (e.Args.Length > 0)
             {
-                editor.SetStartupJob(new VokabelDocumentViewModel.StartUpJob(
-                    VokabelDocumentViewModel.StartUpJob.JobTypeEnum.OpenFileExplicit, new FileReference(e.Args[0])));
+                editor.OpenFile(new FileReference(e.Args[0]));
             }
             else if (mainSettings.AutoOpenLastUsedFile)
             {

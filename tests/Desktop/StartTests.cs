@@ -24,21 +24,35 @@ namespace com.minera.Mvvm.Vokabel.Tests.Desktop
             TestApp app = new TestApp();
             Selection selection;
             VokabelDocumentViewModel editor = app.NewEditor(out selection);
+            editor.Document.Language0 = "English";
+            editor.Document.Language1 = "Deutsch";
             TestApp.AddWord(editor, "dog", "Hund");
             TestApp.AddWord(editor, "cat", "Katze");
+            // The last word is still being typed, without Enter, when Save as is chosen.
+            editor.StartEdit(editor.Words.Count - 1);
+            editor.Words.Last().Language0Strings[0].Text = "bird";
+            editor.Words.Last().Language1Strings[0].Text = "Vogel";
 
             string path = app.FilePath("animals.gls");
             app.FileDialogs.Picks.Enqueue(new[] { path });
             editor.CommandSaveAs.Execute(null);
             TestApp.WaitFor(() => File.Exists(path) && !editor.IsBusy);
 
+            // What the window's bindings read when the view model announces the labels and the flag.
             VokabelDocumentViewModel reopened = app.NewEditor(out selection);
+            var announced = new System.Collections.Generic.List<string>();
+            reopened.PropertyChanged += (s, e) => announced.Add(e.PropertyName == "Language0To1" ? reopened.Language0To1 : e.PropertyName == "Language1To0" ? reopened.Language1To0 : null);
+            bool recentFilesEnabled = false;
+            reopened.RecentFileList.PropertyChanged += (s, e) => recentFilesEnabled = e.PropertyName == "HasRecentFileList" ? reopened.RecentFileList.HasRecentFileList : recentFilesEnabled;
             reopened.OpenFile(new FileReference(path));
-            TestApp.WaitFor(() => reopened.Document.Words.Count == 2);
+            TestApp.WaitFor(() => reopened.Document.Words.Count == 3);
 
-            Assert.Equal(new[] { "dog - Hund", "cat - Katze" }, reopened.Document.Words.Select(w => w.ToString()));
+            Assert.Equal(new[] { "dog - Hund", "cat - Katze", "bird - Vogel" }, reopened.Document.Words.Select(w => w.ToString()));
+            Assert.Contains("English → Deutsch", announced);
+            Assert.Contains("Deutsch → English", announced);
             Assert.Equal(path, IoC.Resolve<ISettingsTypeResolver>().RecentFiles.GetMostRecentFiles()[0].FullPathAndFileName);
             Assert.Equal("animals", reopened.RecentFileList.RecentFiles[0].FileName);
+            Assert.True(recentFilesEnabled);
         }
 
         [Fact]

@@ -71,6 +71,15 @@ namespace com.minera.Mvvm.Vokabel.Tests.Editor
             editor.OnKeyPress(KeyType.ControlY);
             editor.OnKeyPress(KeyType.ControlY);
             Assert.Equal("dog - Hunde", Rows(editor));
+
+            // A click on another row commits a word typed into the new-word row; no row stays editing.
+            editor.StartEdit(1);
+            editor.Words[1].Language0Strings[0].Text = "cat";
+            editor.Words[1].Language1Strings[0].Text = "Katze";
+            editor.SelectedWordListIndex = 0;
+            Assert.Equal("dog - Hunde, cat - Katze", Rows(editor));
+            Assert.Equal(0, editor.SelectedWordListIndex);
+            Assert.DoesNotContain(editor.Words, w => w.IsEditing);
         }
 
         [Theory]
@@ -165,7 +174,11 @@ namespace com.minera.Mvvm.Vokabel.Tests.Editor
         {
             TestApp app = new TestApp();
             Selection selection;
-            VokabelDocumentViewModel editor = EditorWith(app, out selection, "dog", "Hund");
+            VokabelDocumentViewModel editor = app.NewEditor(out selection);
+            // The only word is still being typed, without Enter, when the window closes.
+            editor.StartEdit(0);
+            editor.Words[0].Language0Strings[0].Text = "dog";
+            editor.Words[0].Language1Strings[0].Text = "Hund";
             int closed = 0;
             editor.OnViewModelClose = () => closed++;
             string path = app.FilePath("pets.gls");

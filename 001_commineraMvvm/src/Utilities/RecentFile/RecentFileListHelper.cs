@@ -146,6 +146,9 @@ namespace com.minera.Mvvm.Utilities.RecentFile
                 }
             }
 
+            // Announced again now the list holds its files, so a view bound to the flag enables.
+            this.NotifyPropertyChanged(() => this.HasRecentFileList);
+
             // Always ten slots, whatever RecentFileListSize is. Entries past index 9 appear only
             // in RecentFiles. Off desktop, placeholders count as items, so HasItemN is true for
             // them.

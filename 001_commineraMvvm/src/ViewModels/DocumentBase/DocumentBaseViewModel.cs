@@ -216,6 +216,14 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
             set;
         }
 
+        /// <summary>
+        /// Ends an edit in progress, so what is typed is in the document before it is saved,
+        /// replaced or closed.
+        /// </summary>
+        public virtual void StopEdit()
+        {
+        }
+
         public DocumentBaseViewModel() : base()
         {
             DocumentBaseViewInit();
@@ -317,6 +325,8 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
                     return;
                 }
 
+                StopEdit();
+
                 // This is for new editor.
                 Task<bool> canSaveTask;
                 // With AutoSaveOnClose, a dirty document is saved without asking and the save
@@ -399,6 +409,8 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
 
         private async void ExecuteCommandNew()
         {
+            StopEdit();
+
             if (await VerifyIfSavedAsync())
             {
                 StartCreateNewDocument();
@@ -445,6 +457,8 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
         /// </summary>
         private async void ExecuteCommandOpenFile()
         {
+            StopEdit();
+
             if (await VerifyIfSavedAsync())
             {
                 await ShowOpenFileDialogAsync();
@@ -570,6 +584,7 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
 
         private async void ExecuteCommandSave()
         {
+            StopEdit();
             await SaveOrAskForSaveName(false);
         }
 
@@ -606,6 +621,7 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
 
         private async void ExecuteCommandSaveAs()
         {
+            StopEdit();
             await AskForFilenameAndSaveAsync(false);
         }
 
@@ -758,6 +774,8 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
 
         public async Task SaveAndOpenFile(IFileReference fileref)
         {
+            StopEdit();
+
             if (await VerifyIfSavedAsync())
             {
                 await ReadFile(fileref, false);

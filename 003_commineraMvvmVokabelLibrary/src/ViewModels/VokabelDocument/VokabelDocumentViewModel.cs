@@ -881,6 +881,10 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
         {
             UpdateSpeakability();
 
+            // The quiz direction names the languages of the book now open.
+            NotifyPropertyChanged(() => Language0To1);
+            NotifyPropertyChanged(() => Language1To0);
+
             Document.OnLanguageSettingChanged += delegate(Object sender, EventArgs e)
             {
                 UpdateSpeakability();
@@ -2138,7 +2142,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
             set
             {
                 // Any edit in progress ends before the selection moves, so it is committed to the
-                // old row.
+                // old row. Ending the new-word row's edit starts one on the next, empty row; that
+                // one ends too, so no row is left editing.
+                StopEdit();
                 StopEdit();
 
                 WordViewModel oldWord = this.SelectedWord;
@@ -2263,7 +2269,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
             }
         }
 
-        public void StopEdit()
+        public override void StopEdit()
         {
             if (IsSelectionValid && SelectedWord.IsEditing)
             {
