@@ -3,6 +3,7 @@ using com.minera.Mvvm.Services.Settings;
 using com.minera.Mvvm.Utilities;
 using com.minera.Mvvm.Vokabel.Library.Models.Settings;
 using com.minera.Mvvm.Vokabel.Library.Models.VokabelCore;
+using com.minera.Mvvm.Vokabel.Library.Resources;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.Settings;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument;
 using com.minera.Mvvm.Wpf.Services.File;
@@ -53,6 +54,49 @@ namespace com.minera.Mvvm.Vokabel.Tests.Desktop
             Assert.Equal(path, IoC.Resolve<ISettingsTypeResolver>().RecentFiles.GetMostRecentFiles()[0].FullPathAndFileName);
             Assert.Equal("animals", reopened.RecentFileList.RecentFiles[0].FileName);
             Assert.True(recentFilesEnabled);
+        }
+
+        [Fact]
+        public void A_book_gone_once_read_leaves_the_editor_idle_and_says_so()
+        {
+            TestApp app = new TestApp();
+            Selection selection;
+            VokabelDocumentViewModel editor = app.NewEditor(out selection);
+            string path = app.FilePath("gone.txt");
+            File.WriteAllText(path, "dog\nHund\n");
+
+            editor.OpenFile(new GoneOnceRead(path));
+            TestApp.WaitFor(() => !editor.IsBusy);
+
+            Assert.Equal(new[] { Strings.Instance.Editor_Dialog_File_Open_ErrorTitle }, app.Dialogs.Titles);
+        }
+
+        /// <summary>
+        /// A file deleted right after it was read: its change time can't be had.
+        /// </summary>
+        private class GoneOnceRead : IFileReference
+        {
+            private readonly FileReference File;
+
+            public GoneOnceRead(string path) { File = new FileReference(path); }
+
+            public string UserFriendlyFileName { get { return File.UserFriendlyFileName; } }
+
+            public string FullPathAndFileName { get { return File.FullPathAndFileName; } }
+
+            public DateTime? LatestChangedTime { get { return File.LatestChangedTime; } }
+
+            public Task<bool> UpdateLatestChangedTimeAsync() { return Task.FromResult(UpdateLatestChangedTimeSync()); }
+
+            public Task<bool> UpdateFileNameAsync() { return File.UpdateFileNameAsync(); }
+
+            public bool UpdateLatestChangedTimeSync()
+            {
+                System.IO.File.Delete(FullPathAndFileName);
+                return File.UpdateLatestChangedTimeSync();
+            }
+
+            public bool UpdateFileNameSync() { return File.UpdateFileNameSync(); }
         }
 
         [Fact]

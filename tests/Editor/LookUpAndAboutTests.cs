@@ -1,3 +1,4 @@
+using com.minera.Mvvm.Services.Version;
 using com.minera.Mvvm.Vokabel.Library;
 using com.minera.Mvvm.Vokabel.Library.Resources;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.AboutBox;
@@ -52,6 +53,20 @@ namespace com.minera.Mvvm.Vokabel.Tests.Editor
             Assert.Contains("2.5.0.0", about.VersionString);
             Assert.Equal(Strings.LangagueSets.Length, about.Translators.Count(t => !string.IsNullOrEmpty(t.Translator)));
             Assert.Equal(new[] { Strings.Instance.About_Homepage_Url, "mailto:" + Strings.Instance.About_Support_Email }, app.UriLauncher.Launched);
+        }
+
+        /// <summary>
+        /// Names the assembly-name parser refuses: with two parts only, and with a bad key token.
+        /// </summary>
+        [Theory]
+        [InlineData("Unity\", version=2.1.505.0", "2.1.505.0")]
+        [InlineData("Vokabel, Version=2.5.0.1, Culture=neutral, PublicKeyToken=zz", "2.5.0.1")]
+        public void A_version_is_read_from_the_version_part_of_a_name_that_does_not_parse(string name, string version)
+        {
+            ApplicationVersion read = new ApplicationVersion();
+            read.Init(name);
+
+            Assert.Equal(version, read.ToString());
         }
     }
 }

@@ -51,13 +51,18 @@ namespace com.minera.Mvvm.Vokabel.Tests.Online
         }
 
         [Fact]
-        public void ServiceDownShowsFailedList()
+        public void ServiceDownShowsFailedListAndNoBookToOpen()
         {
             new TestApp();
+            OpenExampleViewModel vm = OpenList();
             Service.Stop();
             try
             {
                 Assert.Equal(FetchingListStateEnum.FetchingFileListFailed, OpenList().FetchingListState);
+
+                vm.SelectedFile = vm.FilteredFiles[0];
+                TestApp.WaitFor(() => vm.FetchingFileState != FetchingFileStateEnum.FetchingFile);
+                Assert.False(vm.CommandOpen.CanExecute(null));
             }
             finally
             {

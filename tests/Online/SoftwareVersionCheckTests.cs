@@ -1,6 +1,11 @@
 using com.minera.Mvvm.Services.Version;
 using com.minera.Mvvm.Utilities;
+using com.minera.Mvvm.Utilities.Json;
+using com.minera.Mvvm.Utilities.Uri;
 using com.minera.Mvvm.Vokabel.Desktop.Utilities;
+using System;
+using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace com.minera.Mvvm.Vokabel.Tests.Online
@@ -25,6 +30,18 @@ namespace com.minera.Mvvm.Vokabel.Tests.Online
 
             Assert.Equal(updateFound ? checker.T.SoftwareUpdateCheck_Status_UpdateFound : checker.T.SoftwareUpdateCheck_Status_UpToDate, checker.ButtonText);
             Assert.Equal(updateFound, checker.NotificationIsVisible);
+        }
+
+        [Fact]
+        public async Task One_cancel_source_kept_over_several_downloads_cancels_cleanly_after_them()
+        {
+            CancellationTokenSource cancel = new CancellationTokenSource();
+            UriQueryBuilder locator = new UriQueryBuilder(Environment.GetEnvironmentVariable("SERVICE_LOCATOR_URI"));
+
+            await HttpHelper.DownloadStringAsync(locator, cancel);
+            await HttpHelper.DownloadStringAsync(locator, cancel);
+
+            cancel.Cancel();
         }
     }
 }

@@ -5,14 +5,19 @@ using com.minera.Mvvm.Vokabel.Library.Models.Settings;
 using com.minera.Mvvm.Vokabel.Library.Models.VokabelCore;
 using com.minera.Mvvm.Vokabel.Library.Resources;
 using com.minera.Mvvm.Vokabel.Library.Services.Speech;
+using com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Anagram;
+using com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel;
+using com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.HangMan;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.MultipleChoice;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.NormalQuiz;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Result;
+using com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Utilities;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.Settings;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace com.minera.Mvvm.Vokabel.Tests.Quizzes
@@ -157,6 +162,70 @@ namespace com.minera.Mvvm.Vokabel.Tests.Quizzes
 
             Assert.Equal(24, quiz.TotalRightCount);
             Assert.True(places.Count > 1);
+        }
+
+        /// <summary>
+        /// The learner presses the same wrong tile, alternative or letter again while the wrong
+        /// answer's dialog is still open.
+        /// </summary>
+        [Theory]
+        [InlineData("anagram")]
+        [InlineData("multiple choice")]
+        [InlineData("hangman")]
+        public void A_press_while_a_wrong_answer_is_shown_counts_for_nothing(string quizType)
+        {
+            TestApp app = new TestApp();
+            VokabelDocumentViewModel editor = QuizDriver.Editor(app, "dog=Hund", "cat=Katze", "cow=Kuh", "horse=Pferd");
+            app.Dialogs.Held = new TaskCompletionSource<DialogManagerButton>();
+            BaseQuizViewModel quiz;
+            Action pressWrong;
+
+            if (quizType == "anagram")
+            {
+                AnagramViewModel anagram = QuizDriver.Start<AnagramViewModel>(app, editor.CommandStartQuizAnagram, ViewTypes.Quiz_Anagram);
+                // The view's first read of the line starts the round.
+                Assert.NotNull(anagram.Line);
+                QuizDriver.Settle(anagram.GuessCommand);
+                AnagramGuessCharacter wrong = anagram.GuessCommand.First(b => b.Text[0] != anagram.CurrentAnswer[0]);
+                pressWrong = () => anagram.HandleKeyPress((Array.IndexOf(anagram.GuessCommand, wrong) + 1).ToString());
+                quiz = anagram;
+            }
+            else if (quizType == "multiple choice")
+            {
+                MultipleChoiceViewModel choice = QuizDriver.Start<MultipleChoiceViewModel>(app, editor.CommandStartQuizMultipleChoice, ViewTypes.Quiz_Alternatives);
+                QuizDriver.Settle(choice.GuessCommand);
+                int wrong = Array.FindIndex(choice.GuessCommand, b => b.Tag != "Right");
+                pressWrong = () => choice.HandleKeyPress((wrong + 1).ToString());
+                quiz = choice;
+            }
+            else
+            {
+                HangManViewModel hangman = QuizDriver.Start<HangManViewModel>(app, editor.CommandStartQuizHangman, ViewTypes.Quiz_Hangman);
+                pressWrong = () => { hangman.GuessText = "q"; hangman.CommandGuess.Execute(null); };
+                quiz = hangman;
+            }
+
+            pressWrong();
+            pressWrong();
+
+            Assert.Equal(new[] { 0, 1 }, new[] { quiz.TotalRightCount, quiz.TotalErrorCount });
+            Assert.Single(app.Dialogs.Titles);
+
+            // The test ends once the quiz has gone on from the closed dialog.
+            app.Dialogs.Held.SetResult(DialogManagerButton.OK);
+        }
+
+        [Fact]
+        public void Letters_of_a_one_letter_answer_fade_in_at_a_ratio_from_0_to_1()
+        {
+            GameLine line = new GameLine("a", false, null);
+
+            // The pattern is drawn at random each time.
+            for (int i = 0; i < 50; i++)
+            {
+                GameFadeHelper.FadeIn(line);
+                Assert.InRange(line.Letters[0].FadeRatio, 0.0, 1.0);
+            }
         }
 
         [Fact]

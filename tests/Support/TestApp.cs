@@ -159,9 +159,18 @@ namespace com.minera.Mvvm.Vokabel.Tests
         public readonly Queue<DialogManagerButton> Answers = new Queue<DialogManagerButton>();
         public readonly List<string> Titles = new List<string>();
 
+        /// <summary>
+        /// While set, a dialog stays open until the test answers through it.
+        /// </summary>
+        public TaskCompletionSource<DialogManagerButton> Held;
+
         private Task<DialogManagerButton> Answer(string title, DialogManagerButton defaultButton)
         {
             Titles.Add(title);
+            if (Held != null)
+            {
+                return Held.Task;
+            }
             return Task.FromResult(Answers.Count > 0 ? Answers.Dequeue() : defaultButton);
         }
 

@@ -39,11 +39,14 @@ namespace com.minera.Mvvm.Services.Version
             {
                 // We have a problem with assemblyname if we reference  "Microsoft.Practices.Unity", version=2.1.505.0. Hence this code block.
                 var baseVersion = assemblyname;
-                // Fallback: takes the text after '=' in the third comma-separated part and parses
-                // it as a version.
-                string versionPart = baseVersion.Split(',')[2];
-                string versionText = versionPart.Split('=')[1];
-                this.Init(new System.Version(versionText));
+                // Fallback: takes the text after '=' in the comma-separated part named version and
+                // parses it as a version. Without such a part the version stays 0.0.0.0.
+                string versionPart = Array.Find(baseVersion.Split(','), p => p.Trim().StartsWith("version=", StringComparison.OrdinalIgnoreCase));
+                System.Version parsed;
+                if (versionPart != null && System.Version.TryParse(versionPart.Split('=')[1], out parsed))
+                {
+                    this.Init(parsed);
+                }
             }
         }
 

@@ -30,18 +30,25 @@ namespace com.minera.Mvvm.Utilities.Json
             // A new client for each call, disposed when the download finishes or fails.
             using (HttpClient Client = new HttpClient())
             {
+                CancellationTokenRegistration Registration = new CancellationTokenRegistration();
+
                 if (cancelHandler != null)
                 {
                     CancellationToken Token = cancelHandler.Token;
                     // Cancelling the source cancels pending requests of this client. That surfaces
                     // as an exception from the await below.
-                    Token.Register(Client.CancelPendingRequests);
+                    Registration = Token.Register(Client.CancelPendingRequests);
                 }
 
-                // A status code other than success throws HttpRequestException instead of
-                // returning the body.
-                string Content = await Client.GetStringAsync(Uri);
-                return Content;
+                // The registration ends with the download, so a later cancel of the same source
+                // does not reach the disposed client.
+                using (Registration)
+                {
+                    // A status code other than success throws HttpRequestException instead of
+                    // returning the body.
+                    string Content = await Client.GetStringAsync(Uri);
+                    return Content;
+                }
             }
         }
 

@@ -131,7 +131,8 @@ namespace com.minera.Mvvm.Utilities.RecentFile
                 // A file whose name update returns false is skipped. With three files where the
                 // second fails, desktop gets [A, C]. Elsewhere slot 1 keeps the placeholder, so
                 // positions match the settings order.
-                if (await RecentFileList[i].UpdateFileNameAsync())
+                // A newer run that started during the await owns the list, so this one adds nothing.
+                if (await RecentFileList[i].UpdateFileNameAsync() && localUpdateRecentFileListCounter == _UpdateRecentFileListCounter)
                 {
                     OpenRecentFileItem Item = new OpenRecentFileItem(RecentFileList[i], this.Target);
 

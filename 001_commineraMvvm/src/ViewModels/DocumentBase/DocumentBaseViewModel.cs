@@ -504,7 +504,7 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
                     task.Wait();
 
                     // Update latest change time
-                    if (!filereference.UpdateFileNameSync())
+                    if (!filereference.UpdateLatestChangedTimeSync())
                     {
                         throw new Exception("Failed to get latest file time");
                     }
@@ -537,11 +537,10 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
             }
             catch (Exception exception)
             {
-                // Only a faulted, uncancelled read ends busy mode and reports an error. A
-                // cancelled read was already ended by the cancel command. An exception thrown
-                // after the task succeeded, such as a failed change-time lookup, leaves the task
-                // neither cancelled nor faulted, so neither branch runs.
-                if (!task.IsCanceled && task.IsFaulted)
+                // A cancelled read was already ended by the cancel command. Any other failure,
+                // in the read or after it, such as a failed change-time lookup, ends busy mode
+                // and reports an error.
+                if (!task.IsCanceled)
                 {
                     EndBusyMode();
 

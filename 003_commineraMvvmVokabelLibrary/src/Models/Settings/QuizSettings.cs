@@ -92,7 +92,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.Settings
 
             SettingsReadWriterAbstract settings = IoC.Resolve<ISettingsTypeResolver>().RoamingSettings;
 
-            _QuizCount = settings.ValueAsInt32(KeyQuizSettingsQuizCount, QuizCount, MinQuizCount, MaxQuestionCount);
+            _QuizCount = settings.ValueAsInt32(KeyQuizSettingsQuizCount, QuizCount, MinQuizCount, MaxQuizCount);
             _QuestionCount = settings.ValueAsInt32(KeyQuizSettingsQuestionCount, QuestionCount, MinQuestionCount, MaxQuestionCount);
             _Order = (QuizOrder)settings.ValueAsEnum(KeyQuizSettingsOrder, Order, typeof(QuizOrder));
             _Requiz = (RequizSetting)settings.ValueAsEnum(KeyQuizSettingsRequizMode, Requiz, typeof(RequizSetting));

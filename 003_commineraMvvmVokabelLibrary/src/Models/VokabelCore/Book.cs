@@ -950,7 +950,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
 
                 if (setSavedFlag)
                 {
-                    IsSaved = true;
+                    book.IsSaved = true;
                 }
 
                 return book;

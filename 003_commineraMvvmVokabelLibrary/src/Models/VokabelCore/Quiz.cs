@@ -240,11 +240,11 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
                 int i = wordList[j];
                 Word w = book.Words[i];
                 // Flagged words are held back as extras; with RandomFlags each one joins with
-                // roughly includeFlagPercent percent chance, since Next(101) yields 0 to 100.
+                // includeFlagPercent percent chance, since Next(100) yields 0 to 99.
                 if (w.Words[LanguageQuery].Flagged)
                 {
                     if ((flagsettings == IncludeFlagMode.IncludeFlags) ||
-                        ((flagsettings == IncludeFlagMode.RandomFlags) && (ran.Next(101) < includeFlagPercent)))
+                        ((flagsettings == IncludeFlagMode.RandomFlags) && (ran.Next(100) < includeFlagPercent)))
                     {
                         extraWords.Add(new WordStatus(i));
                     }

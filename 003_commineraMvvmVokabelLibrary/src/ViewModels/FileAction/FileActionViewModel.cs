@@ -81,7 +81,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
                         item.Header.Language1 = "English";
                         item.Header.NumberOfWords = 1234;
                         item.Header.StarCount0 = 512;
-                        item.Header.StarCount0 = 789;
+                        item.Header.StarCount1 = 789;
                         item.Title = "Yada yada";
                     }
 

@@ -314,7 +314,10 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
             string language = languageData.Where(ld => ld.LanguageCode == languageCode).Select(ld => ld.Language).FirstOrDefault();
             if (language == null)
             {
-                Debugger.Break();
+                if (Debugger.IsAttached)
+                {
+                    Debugger.Break();
+                }
                 return header;
             }
 
@@ -543,7 +546,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
             if (_CachedBookList.ContainsKey(viewFile.VokabelBookID))
             {
                 DownloadedBook = _CachedBookList[SelectedFile.VokabelBookID];
-                IEnumerable<WordViewModel> cachedWords = DownloadedBook.Words.Select(w => new WordViewModel(w));
+                IEnumerable<WordViewModel> cachedWords = DownloadedBook.Words.Select((w, i) => new WordViewModel(w) { ListIndex = i });
                 _Words.AddRange(cachedWords);
                 FetchingFileState = FetchingFileStateEnum.FetchingFileDone;
 
@@ -573,6 +576,15 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
             }
             catch (Exception)
             {
+                // A failed download or read gives no book, so nothing is shown, cached or opened.
+                // A cancelled fetch leaves the state to the newer one.
+                if (!cancelObject.IsCancellationRequested)
+                {
+                    _CancelObject = null;
+                    FetchingFileState = FetchingFileStateEnum.FetchingFileNoSelected;
+                }
+
+                return;
             }
 
             // A newer selection or navigation away cancelled this fetch and now owns _CancelObject

@@ -70,6 +70,11 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
         /// </summary>
         private bool SetupIfFinished;
 
+        /// <summary>
+        /// The show-letter storyboard's target colour as loaded, before any state changed it.
+        /// </summary>
+        private Color? ShowLetterColor;
+
         private Storyboard StoryboardFadeIn
         {
             get
@@ -152,7 +157,16 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
             if (State != LetterState.NotAnswered)
             {
                 ColorAnimation ca = (ColorAnimation)StoryboardShowLetter.Children[1];
-                Color c = ca.To.Value;
+
+                // Each state's colour comes from the target colour the storyboard was loaded
+                // with, not from the one an earlier state left in it.
+                if (ShowLetterColor == null)
+                {
+                    ShowLetterColor = ca.To;
+                }
+
+                Color c = ShowLetterColor.Value;
+                ca.To = c;
 
                 if (State == LetterState.AnsweredLight)
                 {

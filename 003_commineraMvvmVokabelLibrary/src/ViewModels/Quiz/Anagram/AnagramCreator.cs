@@ -26,12 +26,12 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Anagram
 
             Random r = new Random();
 
-            // Each position is swapped with any position, including itself, so not every order is
-            // equally likely.
+            // Each position is swapped with itself or a later position, so every order is equally
+            // likely.
             for (int i = 0; i < array.Length; i++)
             {
-                // Swap each element with a random element
-                int randomPos = r.Next(array.Length);
+                // Swap each element with a random element from here to the end
+                int randomPos = r.Next(i, array.Length);
                 int tmp = array[i];
                 array[i] = array[randomPos];
                 array[randomPos] = tmp;

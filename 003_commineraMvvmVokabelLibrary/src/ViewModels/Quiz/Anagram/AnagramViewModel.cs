@@ -162,7 +162,8 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Anagram
 
                 ShowAllLetters();
                 // A single wrong letter ends the round; the full word is shown before the tiles
-                // fade.
+                // fade. Input is blocked from here, while the wrong answer is still shown.
+                IsFadingOut = true;
                 await AnswerWrong(true);
 
                 foreach (AnagramGuessCharacter command in GuessCommand)

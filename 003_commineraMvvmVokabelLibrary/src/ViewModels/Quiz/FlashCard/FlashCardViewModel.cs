@@ -89,6 +89,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.FlashCard
 
             SideAStrings = null;
             SideBStrings = null;
+            _BackTextIsSet = false;
             State = FlashCardState.Start;
         }
 

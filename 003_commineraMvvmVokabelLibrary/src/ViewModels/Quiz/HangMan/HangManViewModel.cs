@@ -208,8 +208,10 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.HangMan
             }
             else if (IsWrongLetter)
             {
-                // On a wrong guess the whole answer is shown before it fades out.
+                // On a wrong guess the whole answer is shown before it fades out. Guesses are
+                // blocked from here, while the wrong answer is still shown.
                 ShowAllLetters();
+                IsFadingOut = true;
                 await AnswerWrong(true);
                 StartFadeOut();
             }

@@ -181,6 +181,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.MultipleChoice
                 return;
             }
 
+            // Further answers are blocked until CheckFadeOut starts the next round.
+            IsFadingOut = true;
+
             // Answering turns AutoClose off for the rest of the quiz.
             AutoClose = false;
 

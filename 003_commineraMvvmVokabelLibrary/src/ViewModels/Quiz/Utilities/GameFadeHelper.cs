@@ -18,7 +18,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Utilities
         public static void FadeIn(IList<GameLine> lines)
         {
             // Diagonal ratios are divided by maxLength + line count, and the centre pattern by
-            // half of maxLength, so the longest line sets the scale for all of them.
+            // half of maxLength (at least 1), so the longest line sets the scale for all of them.
             int maxLength = 0;
             for (int line = 0; line < lines.Count; line++)
             {
@@ -76,9 +76,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Utilities
             }
             else if (kind < 6)
             {
-                // A maxLength of 0 or 1 makes this 0, and the divisions below then give Infinity
-                // or NaN instead of a finite ratio.
-                int halfMaxLength = maxLength / 2;
+                // A maxLength of 0 or 1 would make this 0, so it is at least 1, and one letter gets
+                // a finite ratio.
+                int halfMaxLength = Math.Max(maxLength / 2, 1);
 
                 for (int line = 0; line < lines.Count; line++)
                 {
@@ -98,9 +98,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Utilities
                             r = 1 - r;
                         }
 
-                        // r is divided by halfMaxLength a second time, so the final ratio is r /
-                        // halfMaxLength². With halfMaxLength 3, an r of 1 becomes 1/9.
-                        gameLine.Letters[pos].FadeRatio = r / halfMaxLength;
+                        gameLine.Letters[pos].FadeRatio = r;
                     }
                 }
             }
