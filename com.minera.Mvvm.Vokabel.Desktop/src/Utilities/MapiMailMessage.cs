@@ -262,7 +262,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Utilities
                     MapiMailMessage.MAPIHelperInterop.MapiRecipDesc interopRecipient =
                         recipient.GetInteropRepresentation();
                     // false: the memory is fresh, so there is no old structure to free first.
-                    Marshal.StructureToPtr(interopRecipient, (IntPtr)runPtr, false);
+                    Marshal.StructureToPtr(interopRecipient, runPtr, false);
                     unchecked
                     {
                         runPtr += structSize;
@@ -291,7 +291,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Utilities
                     {
                         // Frees the strings StructureToPtr allocated for each entry before the
                         // block itself is released.
-                        Marshal.DestroyStructure((IntPtr)runPtr, interopType);
+                        Marshal.DestroyStructure(runPtr, interopType);
                         unchecked
                         {
                             runPtr += structSize;

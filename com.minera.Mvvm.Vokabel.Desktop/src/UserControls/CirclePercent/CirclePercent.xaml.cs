@@ -165,7 +165,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.UserControls.CirclePercent
             CirclePercent myControl = (CirclePercent)d;
             Storyboard myStoryboard = (Storyboard)myControl.Resources["CircleAnimation"];
 
-            var animation = (DoubleAnimationUsingKeyFrames)(myStoryboard.Children[0] as DoubleAnimationUsingKeyFrames);
+            var animation = myStoryboard.Children[0] as DoubleAnimationUsingKeyFrames;
             animation.KeyFrames[0].Value = myControl.Percent;
             animation.KeyFrames[1].Value = (double)e.NewValue;
 
