@@ -155,8 +155,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Services.View
         private Window GetActiveWindow()
         {
             // SingleOrDefault throws if more than one window reports itself active.
-            Window window = Application.Current.Windows.OfType<Window>().SingleOrDefault(x => x.IsActive);
-            return window;
+            return Application.Current.Windows.OfType<Window>().SingleOrDefault(x => x.IsActive);
         }
     }
 }

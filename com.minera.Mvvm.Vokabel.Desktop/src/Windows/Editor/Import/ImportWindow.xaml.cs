@@ -24,8 +24,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Editor.Import
             {
                 // FileDrop data arrives as a string array of dropped paths; anything else (such as
                 // text dragged from another app) fails the cast below and is ignored.
-                object data = e.Data.GetData(DataFormats.FileDrop);
-                string[] list = data as string[];
+                string[] list = e.Data.GetData(DataFormats.FileDrop) as string[];
                 if (list != null && list.Length > 0)
                 {
                     IFileReference[] files = new IFileReference[list.Length];
