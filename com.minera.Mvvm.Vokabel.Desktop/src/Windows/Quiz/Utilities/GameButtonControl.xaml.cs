@@ -182,10 +182,10 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
 
         private static void OnCommandChanged(System.Windows.DependencyObject d, System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            GameButtonControl TheButton = (GameButtonControl)d;
+            GameButtonControl TheGameButtonControl = (GameButtonControl)d;
             // The UserControl has no Command of its own, so the command is handed to the inner
             // button, which runs it on click.
-            TheButton.TheButton.Command = e.NewValue as ICommand;
+            TheGameButtonControl.TheButton.Command = e.NewValue as ICommand;
         }
 
         private CurrentGameButtonState _CurrentState = CurrentGameButtonState.FadedOut;
