@@ -16,7 +16,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
         /// Shared by all tiles, so tiles created in quick succession draw different fade-out delays
         /// rather than repeating one seed.
         /// </summary>
-        private static Random R = new Random();
+        private static Random FadeOutDelayRandom = new Random();
 
         public static readonly DependencyProperty LetterProperty =
             DependencyProperty.Register(
@@ -118,7 +118,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Windows.Quiz.Utilities
             StoryboardFadeIn.Begin();
 
             // Random delay from 200 to 799 ms, so tiles fade out staggered rather than together.
-            StoryboardFadeOut.BeginTime = new TimeSpan(0, 0, 0, 0, 200 + R.Next(600));
+            StoryboardFadeOut.BeginTime = new TimeSpan(0, 0, 0, 0, 200 + FadeOutDelayRandom.Next(600));
             StoryboardFadeOut.Completed += new EventHandler(StoryboardFadeOut_Completed);
 
             StoryboardShowLetter.Completed += new EventHandler(StoryboardShowLetter_Completed);
