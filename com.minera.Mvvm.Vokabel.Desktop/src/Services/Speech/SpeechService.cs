@@ -1,4 +1,5 @@
 using com.minera.Mvvm.Vokabel.Library.Services.Speech;
+using com.minera.Mvvm.Vokabel.Library.ViewModels.Settings;
 using System;
 using System.Collections.Generic;
 using System.Speech.Synthesis;
@@ -88,7 +89,7 @@ namespace com.minera.Mvvm.Vokabel.Desktop.Services.Speech
                     // Maps rates from 0.32 to 1 linearly onto -10 to 0, truncated toward zero; for
                     // example 0.66 gives -5. Below 0.32 the result is under -10, the setter
                     // throws, and the previous rate stays.
-                    Speaker.Rate = (int)(-10 + (rate - 0.320) / (1.000 - 0.320) * (0 - (-10)));
+                    Speaker.Rate = (int)(-10 + (rate - SpeechSettingsViewModel.MinRate) / (1.000 - SpeechSettingsViewModel.MinRate) * (0 - (-10)));
                 }
                 else if (rate > 1)
                 {
