@@ -77,9 +77,8 @@ namespace com.minera.Mvvm.Common
             }
 
             var member = (MemberExpression)expression.Body;
-            var name = member.Member.Name;
 
-            return name;
+            return member.Member.Name;
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

@@ -38,10 +38,9 @@ namespace com.minera.Mvvm.Services.Version
             catch (Exception)
             {
                 // We have a problem with assemblyname if we reference  "Microsoft.Practices.Unity", version=2.1.505.0. Hence this code block.
-                var baseVersion = assemblyname;
                 // Fallback: takes the text after '=' in the comma-separated part named version and
                 // parses it as a version. Without such a part the version stays 0.0.0.0.
-                string versionPart = Array.Find(baseVersion.Split(','), p => p.Trim().StartsWith("version=", StringComparison.OrdinalIgnoreCase));
+                string versionPart = Array.Find(assemblyname.Split(','), p => p.Trim().StartsWith("version=", StringComparison.OrdinalIgnoreCase));
                 System.Version parsed;
                 if (versionPart != null && System.Version.TryParse(versionPart.Split('=')[1], out parsed))
                 {
@@ -52,8 +51,7 @@ namespace com.minera.Mvvm.Services.Version
 
         private void Init(System.Reflection.AssemblyName nameHelper)
         {
-            System.Version v = nameHelper.Version;
-            this.Init(v);
+            this.Init(nameHelper.Version);
         }
 
         /// <summary>

@@ -89,9 +89,7 @@ namespace com.minera.Mvvm.Utilities.ByteData
         /// </summary>
         public static byte[] GetStringBytes(string text)
         {
-            byte[] textBytes = Encoding.UTF8.GetBytes(text);
-
-            return textBytes;
+            return Encoding.UTF8.GetBytes(text);
         }
 
         public void Add(string value)

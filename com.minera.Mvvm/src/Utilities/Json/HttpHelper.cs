@@ -46,8 +46,7 @@ namespace com.minera.Mvvm.Utilities.Json
                 {
                     // A status code other than success throws HttpRequestException instead of
                     // returning the body.
-                    string Content = await Client.GetStringAsync(Uri);
-                    return Content;
+                    return await Client.GetStringAsync(Uri);
                 }
             }
         }
@@ -62,12 +61,11 @@ namespace com.minera.Mvvm.Utilities.Json
         /// <remarks>Throws exceptions if an error occurs.</remarks>
         public static async Task<T> DownloadJsonObjectAsync<T>(UriQueryBuilder builder, CancellationTokenSource cancelHandler = null)
         {
-            Task<string> Task = DownloadStringAsync(builder, cancelHandler);
-            string Text = await Task;
+            string JsonText = await DownloadStringAsync(builder, cancelHandler);
 
             // Deserialization uses JsonHelper's type check, so T needs [DataContract] unless it is
             // one of the basic types listed there.
-            return JsonHelper.DeserializeObject<T>(Text);
+            return JsonHelper.DeserializeObject<T>(JsonText);
         }
     }
 }
