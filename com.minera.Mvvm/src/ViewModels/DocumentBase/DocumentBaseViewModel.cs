@@ -186,7 +186,7 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
 
         protected abstract Task<DialogManagerButton> AskIfDocumentShouldBeSaved();
 
-        protected abstract void SetDocument(object obj);
+        protected abstract void SetDocument(object document);
 
         protected abstract void CreateNewDocument();
 
@@ -299,7 +299,7 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
         /// awaiting a dialog or save. The flag is reset in finally, so it is cleared on every exit,
         /// including the busy-mode return.
         /// </summary>
-        private async void ExecuteCommandClose(object obj)
+        private async void ExecuteCommandClose(object parameter)
         {
             if (_IsExecutingClose)
             {
@@ -310,7 +310,7 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
 
             try
             {
-                ExecuteCloseCommandArgs closeArgs = obj as ExecuteCloseCommandArgs;
+                ExecuteCloseCommandArgs closeArgs = parameter as ExecuteCloseCommandArgs;
 
                 // Cancel close event until we have verified if document and save state.
                 if (closeArgs != null)
@@ -558,9 +558,9 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
         /// </summary>
         protected object ReadDocumentCancelCheck(IFileReference filereference, Stream fileStream, CancellationToken cancelToken)
         {
-            object obj = ReadDocument(filereference, fileStream, cancelToken);
+            object document = ReadDocument(filereference, fileStream, cancelToken);
             cancelToken.ThrowIfCancellationRequested();
-            return obj;
+            return document;
         }
 
         #endregion Open document
@@ -878,7 +878,7 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
         /// from an operation that has already ended or been replaced, so a new operation is not
         /// flagged as slow too early.
         /// </summary>
-        private void OnLongTimeBusy(object obj)
+        private void OnLongTimeBusy(object state)
         {
             bool callback = false;
 
@@ -886,7 +886,7 @@ namespace com.minera.Mvvm.ViewModels.DocumentBase
             // for the users.
             lock (this)
             {
-                if (obj == CancellationObject)
+                if (state == CancellationObject)
                 {
                     _IsLongTimeBusy = true;
                     callback = true;
