@@ -25,7 +25,7 @@ namespace com.minera.Mvvm.Utilities.Json
         {
             // FormattedUri must be an absolute address. System.Uri throws UriFormatException for a
             // relative or malformed one.
-            System.Uri Uri = new System.Uri(builder.FormattedUri);
+            System.Uri RequestUri = new System.Uri(builder.FormattedUri);
 
             // A new client for each call, disposed when the download finishes or fails.
             using (HttpClient Client = new HttpClient())
@@ -46,7 +46,7 @@ namespace com.minera.Mvvm.Utilities.Json
                 {
                     // A status code other than success throws HttpRequestException instead of
                     // returning the body.
-                    return await Client.GetStringAsync(Uri);
+                    return await Client.GetStringAsync(RequestUri);
                 }
             }
         }
