@@ -126,10 +126,10 @@ namespace com.minera.Mvvm.Utilities.ByteData
 
         public Guid ReadGuid()
         {
-            byte[] someBytes = new byte[16];
-            Array.Copy(ReadData, ReadPosition, someBytes, 0, someBytes.Length);
+            byte[] guidBytes = new byte[16];
+            Array.Copy(ReadData, ReadPosition, guidBytes, 0, guidBytes.Length);
             // Uses the Guid.ToByteArray layout written by ByteDataWriter.Add(Guid).
-            Guid data = new Guid(someBytes);
+            Guid data = new Guid(guidBytes);
             Step(16);
             return data;
         }
