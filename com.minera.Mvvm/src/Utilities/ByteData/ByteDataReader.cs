@@ -121,7 +121,7 @@ namespace com.minera.Mvvm.Utilities.ByteData
             ushort val = ReadUshort();
 
             // Scales by 100, e.g. 25 gives 2500.
-            return (int)val * 100;
+            return val * 100;
         }
 
         public Guid ReadGuid()
