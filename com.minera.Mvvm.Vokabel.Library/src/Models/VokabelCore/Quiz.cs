@@ -40,9 +40,9 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
                 }
             }
 
-            public WordStatus(int bookStatus)
+            public WordStatus(int bookPosition)
             {
-                BookPosition = bookStatus;
+                BookPosition = bookPosition;
             }
 
             /// <summary>
@@ -176,7 +176,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
             // to the whole book.
             if (wordList != null)
             {
-                List<int> qq = new List<int>();
+                List<int> positions = new List<int>();
 
                 foreach (int p in wordList)
                 {
@@ -195,12 +195,12 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
                         continue;
                     }
 
-                    qq.Add(p);
+                    positions.Add(p);
                 }
 
-                if (qq.Count > 0)
+                if (positions.Count > 0)
                 {
-                    wordList = qq.ToArray();
+                    wordList = positions.ToArray();
                 }
                 else
                 {
@@ -210,7 +210,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
 
             if ((wordList == null) || (wordList.Length <= 0))
             {
-                List<int> qq = new List<int>();
+                List<int> positions = new List<int>();
 
                 for (int i = 0; i < book.Words.Count; i++)
                 {
@@ -219,10 +219,10 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
                         continue;
                     }
 
-                    qq.Add(i);
+                    positions.Add(i);
                 }
 
-                wordList = qq.ToArray();
+                wordList = positions.ToArray();
             }
 
             Random ran = new Random();
@@ -337,14 +337,14 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
 
             // A length of 0 stands for a null synonym-result array, so an empty array does not
             // survive the round trip.
-            int qq = reader.ReadInt32();
-            if (qq <= 0)
+            int count = reader.ReadInt32();
+            if (count <= 0)
             {
                 mCurrentSynonymResult = null;
             }
             else
             {
-                mCurrentSynonymResult = new bool[qq];
+                mCurrentSynonymResult = new bool[count];
                 for (int i = 0; i < mCurrentSynonymResult.Length; i++)
                 {
                     mCurrentSynonymResult[i] = reader.ReadBool();
@@ -359,20 +359,20 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
 
             CurrentWordQuizPosition = reader.ReadInt32();
 
-            qq = reader.ReadInt32();
-            for (int i = 0; i < qq; i++)
+            count = reader.ReadInt32();
+            for (int i = 0; i < count; i++)
             {
                 TotalQuizWords.Add(new WordStatus(reader));
             }
 
-            qq = reader.ReadInt32();
-            for (int i = 0; i < qq; i++)
+            count = reader.ReadInt32();
+            for (int i = 0; i < count; i++)
             {
                 QuizWords.Add(reader.ReadInt32());
             }
 
-            qq = reader.ReadInt32();
-            for (int i = 0; i < qq; i++)
+            count = reader.ReadInt32();
+            for (int i = 0; i < count; i++)
             {
                 BadAnswerList.Add(reader.ReadInt32());
             }
