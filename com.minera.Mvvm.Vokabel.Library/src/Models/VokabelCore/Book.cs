@@ -988,9 +988,9 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
         public static BookHeader readHeader(IFileReference filereference, Stream fileStream, CancellationToken cancelToken)
         {
             Book book = new Book();
-            int v = book.ReadFile(fileStream, cancelToken);
+            int result = book.ReadFile(fileStream, cancelToken);
 
-            if (v == BadFile || v == TextFile)
+            if (result == BadFile || result == TextFile)
             {
                 return null;
             }
@@ -1474,7 +1474,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
 
                 String w0 = "";
                 String w1 = "";
-                String comment1 = "";
+                String comment = "";
                 bool flag0 = false;
                 bool flag1 = false;
 
@@ -1535,11 +1535,11 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
 
                     if (line != null)
                     {
-                        comment1 = line;
+                        comment = line;
                     }
                 }
 
-                Words.Add(new Word(w0, w1, flag0, flag1, comment1));
+                Words.Add(new Word(w0, w1, flag0, flag1, comment));
             }
         }
 
