@@ -33,19 +33,19 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.Speech
 
             try
             {
-                string[] tokens1 = Strings.Instance.LanguageCodes.Split(";".ToArray());
+                string[] entries = Strings.Instance.LanguageCodes.Split(";".ToArray());
 
-                foreach (string token1 in tokens1)
+                foreach (string entry in entries)
                 {
                     // The limit of 2 keeps any further commas in the language name, for example
                     // "xx,A, B" becomes code "xx" and name "A, B".
-                    string[] tokens2 = token1.Split(",".ToArray(), 2);
+                    string[] parts = entry.Split(",".ToArray(), 2);
 
                     // Entries without a comma, including the empty one after a trailing ';', are
                     // skipped.
-                    if (tokens2.Length == 2)
+                    if (parts.Length == 2)
                     {
-                        ret.Add(new LanguageCodeData(tokens2[0], tokens2[1]));
+                        ret.Add(new LanguageCodeData(parts[0], parts[1]));
                     }
                 }
             }
