@@ -84,31 +84,31 @@ namespace com.minera.Mvvm.Vokabel.Library.Utilities
             string part = GetTipsPart(pos);
 
             // Drops a leading "{target}" marker; a part without "}" is returned unchanged.
-            string[] split2 = part.Split("}".ToCharArray());
+            string[] split = part.Split("}".ToCharArray());
 
-            if (split2.Length <= 1)
+            if (split.Length <= 1)
             {
-                return split2[0];
+                return split[0];
             }
 
             // Only the text directly after the first "}" is kept; anything after a second "}" is
             // dropped.
-            return split2[1];
+            return split[1];
         }
 
         private string GetTipsPart(int pos)
         {
-            string x;
+            string tipText;
             if (BaseViewModel.IsInDesignMode)
             {
-                x = "Visit;{minera-web}Example Studio;now!";
+                tipText = "Visit;{minera-web}Example Studio;now!";
             }
             else
             {
-                x = Strings.Instance.GetString(_TextId);
+                tipText = Strings.Instance.GetString(_TextId);
             }
 
-            string[] split = x.Split(";".ToCharArray());
+            string[] split = tipText.Split(";".ToCharArray());
             // A missing part yields an empty string, so a tip with fewer than three fields shows
             // blanks.
             if (pos < split.Length)
