@@ -241,14 +241,14 @@ namespace com.minera.Mvvm.Vokabel.Library.Utilities
         /// </summary>
         public static object[] GetValues(Library.ViewModels.Settings.TextValue[] values)
         {
-            object[] obj = new object[values.Length];
+            object[] objects = new object[values.Length];
 
-            for (int i = 0; i < obj.Length; i++)
+            for (int i = 0; i < objects.Length; i++)
             {
-                obj[i] = values[i].Value;
+                objects[i] = values[i].Value;
             }
 
-            return obj;
+            return objects;
         }
 
         /// <summary>
