@@ -1193,8 +1193,7 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
         {
             using (TextLineReader reader = new TextLineReader(inStream))
             {
-                int result = ReadFile(reader, cancelObject);
-                return result;
+                return ReadFile(reader, cancelObject);
             }
         }
 

@@ -271,7 +271,6 @@ namespace com.minera.Mvvm.Vokabel.Library.Models.VokabelCore
                 {
                     int i = wordList[j];
 
-                    Word w = book.Words[i];
                     TotalQuizWords.Add(new WordStatus(i));
 
                     if (TotalQuizWords.Count >= maxWordCount)
