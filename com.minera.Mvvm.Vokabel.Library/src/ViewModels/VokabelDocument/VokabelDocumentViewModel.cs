@@ -26,7 +26,6 @@ using com.minera.Mvvm.Vokabel.Library.ViewModels.Settings;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Header;
 using com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Import;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -1348,7 +1347,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
             }
 
             // The words are inserted into a single column starting at the selected list index.
-            Document.insertLines(words.ToArray(), SelectedWordListIndex, (int)columnId);
+            Document.insertLines(words.ToArray(), SelectedWordListIndex, columnId);
 
             UpdateWordList();
 
@@ -2000,7 +1999,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
                 }
             }
 
-            foreach (WordViewModel word in (IEnumerable)_SelectionManager)
+            foreach (WordViewModel word in _SelectionManager)
             {
                 // Words are skipped only when includeNewWord is false, so when it is true the
                 // new-word row's WordPos can appear in the result. LookUpOnline relies on that
