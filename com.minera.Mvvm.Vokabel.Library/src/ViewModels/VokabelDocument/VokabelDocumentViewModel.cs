@@ -471,8 +471,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
             // carries on.
             if (IsDocumentDirty && ActiveFile != null)
             {
-                Task<bool> t = this.SaveFileAsync(this.ActiveFile, true, true);
-                t.Wait();
+                this.SaveFileAsync(this.ActiveFile, true, true).Wait();
             }
         }
 
@@ -3212,9 +3211,8 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
             List<Word> suggestedWords = new List<Word>();
 
             // Prefer words where both text is filled in.
-            IEnumerable<Word> suggestedWords2 = Document.Words.Where(w =>
-            w.Words[0].Words.Length > 0 && w.Words[1].Words.Length > 0);
-            suggestedWords.AddRange(suggestedWords2);
+            suggestedWords.AddRange(Document.Words.Where(w =>
+            w.Words[0].Words.Length > 0 && w.Words[1].Words.Length > 0));
 
             // Shuffle word list.
             suggestedWords.Shuffle();
