@@ -1332,10 +1332,10 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
 
                 foreach (String str in strs)
                 {
-                    String str2 = str.Split("\t\r".ToArray(), 2)[0];
-                    if (!String.IsNullOrWhiteSpace(str2))
+                    String firstField = str.Split("\t\r".ToArray(), 2)[0];
+                    if (!String.IsNullOrWhiteSpace(firstField))
                     {
-                        words.Add(str2);
+                        words.Add(firstField);
                     }
                 }
             }
@@ -1467,8 +1467,8 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
             {
                 String text = IoC.Resolve<IClipboardManager>().GetText();
 
-                char[] s1 = "\r\n".ToArray();
-                char[] s2 = "\t".ToArray();
+                char[] lineBreaks = "\r\n".ToArray();
+                char[] tab = "\t".ToArray();
 
                 if (!String.IsNullOrEmpty(text))
                 {
@@ -1479,31 +1479,31 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
                     {
                         // Both '\r' and '\n' end a line, so "\r\n" yields an empty line, which is
                         // skipped by the length check below.
-                        int pos2 = text.IndexOfAny(s1, pos);
+                        int lineEnd = text.IndexOfAny(lineBreaks, pos);
 
-                        if (pos2 < 0)
+                        if (lineEnd < 0)
                         {
                             // Without a trailing newline the last line runs to the end of the
                             // text.
-                            pos2 = text.Length;
+                            lineEnd = text.Length;
                             isLast = true;
 
-                            if (pos2 < pos)
+                            if (lineEnd < pos)
                             {
-                                pos2 = pos;
+                                lineEnd = pos;
                             }
                         }
 
-                        String line = text.Substring(pos, pos2 - pos);
+                        String line = text.Substring(pos, lineEnd - pos);
 
-                        pos = pos2 + 1;
+                        pos = lineEnd + 1;
 
                         if (line.Length > 0)
                         {
                             // Only lines with two or three tab-separated fields become words. A
                             // third tab stays inside the comment, and a line with no tab is
                             // ignored.
-                            string[] strs = line.Split(s2, 3);
+                            string[] strs = line.Split(tab, 3);
 
                             if (strs.Length == 2)
                             {
@@ -2238,8 +2238,8 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
                     {
                         // A typed character that starts an edit is appended to the first string of
                         // the selected column.
-                        var str = Words[index].Language0Strings[0];
-                        str.Text = str.Text + charToAdd;
+                        var textModel = Words[index].Language0Strings[0];
+                        textModel.Text = textModel.Text + charToAdd;
                     }
 
                     Words[index].Language0Strings[0].HasFocus = true;
@@ -2248,8 +2248,8 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
                 {
                     if (charToAdd != '\0')
                     {
-                        var str = Words[index].Language1Strings[0];
-                        str.Text = str.Text + charToAdd;
+                        var textModel = Words[index].Language1Strings[0];
+                        textModel.Text = textModel.Text + charToAdd;
                     }
 
                     Words[index].Language1Strings[0].HasFocus = true;
@@ -2258,8 +2258,8 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
                 {
                     if (charToAdd != '\0')
                     {
-                        var str = Words[index].Comment;
-                        str.Text = str.Text + charToAdd;
+                        var textModel = Words[index].Comment;
+                        textModel.Text = textModel.Text + charToAdd;
                     }
 
                     Words[index].Comment.HasFocus = true;
@@ -2402,9 +2402,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
                         {
                             // Check if further text is empty.
                             Boolean textIsEmpty = true;
-                            foreach (var carryout in this.SelectedWord.Language1Strings)
+                            foreach (var language1Model in this.SelectedWord.Language1Strings)
                             {
-                                if (!String.IsNullOrWhiteSpace(carryout.Text))
+                                if (!String.IsNullOrWhiteSpace(language1Model.Text))
                                 {
                                     textIsEmpty = false;
                                 }
