@@ -2097,7 +2097,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
 
         public void PreviousColumn()
         {
-            if (this.SelectedColumn > 0)
+            if (this.SelectedColumn > ColumnLanguage0Text)
             {
                 this.SelectedColumn--;
             }
@@ -2115,17 +2115,17 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
 
         public Boolean IsColumnLanguage0Selected()
         {
-            return SelectedColumn == 0;
+            return SelectedColumn == ColumnLanguage0Text;
         }
 
         public Boolean IsColumnLanguage1Selected()
         {
-            return SelectedColumn == 1;
+            return SelectedColumn == ColumnLanguage1Text;
         }
 
         public Boolean IsColumnCommentSelected()
         {
-            return SelectedColumn == 2;
+            return SelectedColumn == ColumnComment;
         }
 
         /// <summary>
@@ -2232,7 +2232,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
                 SelectedWordListIndex = index;
                 Words[index].StartEdit();
 
-                if (this.SelectedColumn == 0)
+                if (this.SelectedColumn == ColumnLanguage0Text)
                 {
                     if (charToAdd != '\0')
                     {
@@ -2244,7 +2244,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
 
                     Words[index].Language0Strings[0].HasFocus = true;
                 }
-                else if (this.SelectedColumn == 1)
+                else if (this.SelectedColumn == ColumnLanguage1Text)
                 {
                     if (charToAdd != '\0')
                     {
@@ -2296,7 +2296,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
                 if (isNewWord && oldWordsCount != Words.Count)
                 {
                     SelectedWordListIndex = Words.Count - 1;
-                    SelectedColumn = 0;
+                    SelectedColumn = ColumnLanguage0Text;
                     StartEdit(SelectedWordListIndex);
                 }
                 else

@@ -865,11 +865,11 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
             {
                 if (Language0)
                 {
-                    _Parent.Parent.SelectedColumn = 0;
+                    _Parent.Parent.SelectedColumn = VokabelDocumentViewModel.ColumnLanguage0Text;
                 }
                 else
                 {
-                    _Parent.Parent.SelectedColumn = 1;
+                    _Parent.Parent.SelectedColumn = VokabelDocumentViewModel.ColumnLanguage1Text;
                 }
             }
         }
@@ -897,7 +897,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
         {
             if (HasFocus)
             {
-                _Parent.Parent.SelectedColumn = 2;
+                _Parent.Parent.SelectedColumn = VokabelDocumentViewModel.ColumnComment;
             }
         }
     }
