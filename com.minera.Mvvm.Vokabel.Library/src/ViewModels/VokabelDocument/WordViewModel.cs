@@ -339,9 +339,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
         /// <summary>
         /// Whitespace-only synonyms do not count as a word.
         /// </summary>
-        private bool ListHasWord(ObservableCollection<WordTextModel> _Language0Strings)
+        private bool ListHasWord(ObservableCollection<WordTextModel> strings)
         {
-            foreach (WordTextModel wtm in _Language0Strings)
+            foreach (WordTextModel wtm in strings)
             {
                 if(!String.IsNullOrWhiteSpace(wtm.Text))
                 {
@@ -552,9 +552,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
                 // separator+"a"+separator+"b".
                 string s = "";
 
-                foreach(WordTextModel wtwa in Language0Strings)
+                foreach(WordTextModel wtm in Language0Strings)
                 {
-                    s += WordUnit.SynonymSeparatorString + wtwa.Text;
+                    s += WordUnit.SynonymSeparatorString + wtm.Text;
                 }
 
                 return s;
@@ -568,9 +568,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
             {
                 string s = "";
 
-                foreach (WordTextModel wtwa in Language1Strings)
+                foreach (WordTextModel wtm in Language1Strings)
                 {
-                    s += WordUnit.SynonymSeparatorString + wtwa.Text;
+                    s += WordUnit.SynonymSeparatorString + wtm.Text;
                 }
 
                 return s;
@@ -589,18 +589,18 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
 
             string lang0_string = "";
 
-            foreach (WordTextModel wtwa in Language0Strings)
+            foreach (WordTextModel wtm in Language0Strings)
             {
                 // Builds the stored form with "*" before every synonym, e.g. "*a*b" for "a" and
                 // "b".
-                lang0_string += "*" + wtwa.Text;
+                lang0_string += "*" + wtm.Text;
             }
 
             string lang1_string = "";
 
-            foreach (WordTextModel wtwa in Language1Strings)
+            foreach (WordTextModel wtm in Language1Strings)
             {
-                lang1_string += "*" + wtwa.Text;
+                lang1_string += "*" + wtm.Text;
             }
 
             if (!IsNewWord)
@@ -724,9 +724,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
             {
                 source = this._Language1Strings;
             }
-            foreach (WordTextModel word_text_view2 in source)
+            foreach (WordTextModel wtm in source)
             {
-                builder.AppendLine(word_text_view2.Text);
+                builder.AppendLine(wtm.Text);
             }
             _DocModel.Speech(builder.ToString(), languageid);
         }
