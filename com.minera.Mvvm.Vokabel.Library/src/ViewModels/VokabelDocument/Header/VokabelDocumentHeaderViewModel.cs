@@ -181,10 +181,10 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Header
 
         private void ExecuteCommandOpenSpeechSettingsLanguage0()
         {
-            SpeechSettingsViewModel ViewModel = new SpeechSettingsViewModel(Language0);
+            SpeechSettingsViewModel viewModel = new SpeechSettingsViewModel(Language0);
             // The view model is built with the language currently being edited, which may differ
             // from the saved document.
-            IoC.Resolve<com.minera.Mvvm.Services.View.IViewOpener>().OpenView(ViewTypes.SpeechSettings, ViewModel, Language0);
+            IoC.Resolve<com.minera.Mvvm.Services.View.IViewOpener>().OpenView(ViewTypes.SpeechSettings, viewModel, Language0);
         }
 
         private com.minera.Mvvm.Common.RelayCommand _CommandOpenSpeechSettingsLanguage1;
@@ -203,8 +203,8 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Header
 
         private void ExecuteCommandOpenSpeechSettingsLanguage1()
         {
-            SpeechSettingsViewModel ViewModel = new SpeechSettingsViewModel(Language1);
-            IoC.Resolve<com.minera.Mvvm.Services.View.IViewOpener>().OpenView(ViewTypes.SpeechSettings, ViewModel, Language1);
+            SpeechSettingsViewModel viewModel = new SpeechSettingsViewModel(Language1);
+            IoC.Resolve<com.minera.Mvvm.Services.View.IViewOpener>().OpenView(ViewTypes.SpeechSettings, viewModel, Language1);
         }
 
         private void Close()
