@@ -414,27 +414,27 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Import
 
                     foreach (Word w in book.Words)
                     {
-                        Word w1 = w;
+                        Word word = w;
 
                         if (turnLanguages)
                         {
                             // Define it in another order
-                            w1 = new Word(w1.Words[1], w1.Words[0], w1.Comment);
+                            word = new Word(word.Words[1], word.Words[0], word.Comment);
                         }
 
                         // The key is taken after any flip, so a reversed entry matches its
                         // counterpart already in the glossary.
-                        int id = w1.GetHashCode(true);
+                        int id = word.GetHashCode(true);
 
                         if (!hash.Contains(id))
                         {
-                            mWordsToBeAdded.Add(w1);
+                            mWordsToBeAdded.Add(word);
                             hash.Add(id);
 
                             // Only records that a star was seen. The flag is never reset here.
                             if (!_HasFoundStars)
                             {
-                                if (w1.Words[0].Flagged || w1.Words[1].Flagged)
+                                if (word.Words[0].Flagged || word.Words[1].Flagged)
                                 {
                                     _HasFoundStars = true;
                                 }
