@@ -911,10 +911,10 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument
         /// <summary>
         /// Called when a new document should be set on a new document.
         /// </summary>
-        /// <param name="obj"></param>
-        protected override void SetDocument(Object obj)
+        /// <param name="document"></param>
+        protected override void SetDocument(Object document)
         {
-            Document = obj as Book;
+            Document = document as Book;
             InitDocument();
         }
 
