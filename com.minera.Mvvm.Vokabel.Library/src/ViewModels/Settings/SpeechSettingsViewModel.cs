@@ -59,7 +59,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Settings
             _SpeedItems.Add(new SpeechSettingsViewModelSpeedItem(T.SpeechSettings_Speed_Normal, 1));
             _SpeedItems.Add(new SpeechSettingsViewModelSpeedItem(T.SpeechSettings_Speed_Fast, 1.5));
             _SpeedItems.Add(new SpeechSettingsViewModelSpeedItem(T.SpeechSettings_Speed_VeryFast, 2));
-            _SpeedItems.Add(new SpeechSettingsViewModelSpeedItem(T.SpeechSettings_Speed_ExstremelyFast, 3));
+            _SpeedItems.Add(new SpeechSettingsViewModelSpeedItem(T.SpeechSettings_Speed_ExstremelyFast, MaxRate));
             // Normal speed (1) and full volume are the defaults when nothing is saved for the
             // language.
             _SelectedRateItem = _SpeedItems[3];
