@@ -462,11 +462,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Settings
 
             for (int i = 0; i < Strings.LangagueSets.Length; i++)
             {
-                LanguageOption option = new LanguageOption();
-
                 LanguageCodeData languageCodeData = LanguageCodeData.FindLanguageCodeData(Strings.LangagueSets[i].LanguageCode);
-
-                option.Value = languageCodeData.Language;
 
                 _LanguageOptionsStrings[1 + i].Value = languageCodeData.Language;
             }
