@@ -41,16 +41,16 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Settings
             Items.Clear();
             for (int i = 0; i < MaxItemCount; i++)
             {
-                string XmlData = Settings.ValueAsString(
+                string JsonData = Settings.ValueAsString(
                     SavePrefix + i,
                     null);
 
                 // Empty slots, which SaveSettings writes when there are fewer than MaxItemCount
                 // items, and slots that fail to parse are skipped, so the list can be shorter than
                 // MaxItemCount.
-                if (!string.IsNullOrEmpty(XmlData))
+                if (!string.IsNullOrEmpty(JsonData))
                 {
-                    SpeechSettingItem Item = SpeechSettingItem.Parse(XmlData);
+                    SpeechSettingItem Item = SpeechSettingItem.Parse(JsonData);
                     if (Item != null)
                     {
                         Items.Add(Item);
