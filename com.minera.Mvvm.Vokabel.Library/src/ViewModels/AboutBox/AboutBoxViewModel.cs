@@ -50,8 +50,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.AboutBox
         {
             get
             {
-                RelayCommand localCommand = _CommandOk ?? (_CommandOk = new RelayCommand(ExecuteCommandOk));
-                return localCommand;
+                return _CommandOk ?? (_CommandOk = new RelayCommand(ExecuteCommandOk));
             }
         }
 
@@ -70,8 +69,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.AboutBox
         {
             get
             {
-                RelayCommand localCommand = _CommandLaunchHomepage ?? (_CommandLaunchHomepage = new RelayCommand(ExecuteCommandLaunchHomepage));
-                return localCommand;
+                return _CommandLaunchHomepage ?? (_CommandLaunchHomepage = new RelayCommand(ExecuteCommandLaunchHomepage));
             }
         }
 
@@ -90,8 +88,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.AboutBox
         {
             get
             {
-                RelayCommand localCommand = _CommandLaunchEmail ?? (_CommandLaunchEmail = new RelayCommand(ExecuteCommandLaunchEmail));
-                return localCommand;
+                return _CommandLaunchEmail ?? (_CommandLaunchEmail = new RelayCommand(ExecuteCommandLaunchEmail));
             }
         }
 
@@ -108,8 +105,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.AboutBox
             {
                 // In design mode no version service is resolved, so a fixed placeholder version
                 // string fills the About_VersionInfo format instead.
-                string result = String.Format(T.About_VersionInfo, IsInDesignMode ? "12.34.56.78" : IoC.Resolve<ApplicationVersion>().ToString());
-                return result;
+                return String.Format(T.About_VersionInfo, IsInDesignMode ? "12.34.56.78" : IoC.Resolve<ApplicationVersion>().ToString());
             }
         }
 
