@@ -201,9 +201,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.AboutBox
             {
                 if (_FluentLink == null)
                 {
-                    // 311 and 314 index the localized string table, matching the Strings[302]
+                    // These ids index the localized string table, matching the Strings[302]
                     // lookup used for translators.
-                    _FluentLink = new TextLinkManager(311);
+                    _FluentLink = new TextLinkManager(Strings.ID.About_Credits_Fluent);
                 }
 
                 return _FluentLink;
@@ -218,7 +218,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.AboutBox
             {
                 if (_TranslatingInfo == null)
                 {
-                    _TranslatingInfo = new TextLinkManager(314);
+                    _TranslatingInfo = new TextLinkManager(Strings.ID.About_Translator_HowTo);
                 }
 
                 return _TranslatingInfo;

@@ -48,13 +48,13 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
         {
             Groups = new ObservableCollection<FileActionGroup>();
 
-            FileActionGroup group0 = new FileActionGroup(79);
-            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.CreateFile, 78));
-            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenFile, 81));
-            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenExample, 196));
+            FileActionGroup group0 = new FileActionGroup(Strings.ID.Start_Group_NewOpen);
+            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.CreateFile, Strings.ID.Start_CreateFile));
+            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenFile, Strings.ID.Start_OpenFile));
+            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenExample, Strings.ID.Start_OpenExample));
             Groups.Add(group0);
 
-            FileActionGroup group1 = new FileActionGroup(80);
+            FileActionGroup group1 = new FileActionGroup(Strings.ID.Start_Group_OpenRecent);
 
             _FetchingDataGroup = group1;
 
@@ -66,7 +66,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
                 {
                     FileActionItem item;
 
-                    item = new FileActionItem(this, FileActionItem.FileActionItemType.OpenRecentFetching, 81);
+                    item = new FileActionItem(this, FileActionItem.FileActionItemType.OpenRecentFetching, Strings.ID.Start_OpenFile);
 
                     if (i % 2 == 0)
                     {
@@ -102,13 +102,13 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
 
             Groups = new ObservableCollection<FileActionGroup>();
 
-            FileActionGroup group0 = new FileActionGroup(79);
-            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.CreateFile, 78));
-            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenFile, 81));
-            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenExample, 196));
+            FileActionGroup group0 = new FileActionGroup(Strings.ID.Start_Group_NewOpen);
+            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.CreateFile, Strings.ID.Start_CreateFile));
+            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenFile, Strings.ID.Start_OpenFile));
+            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenExample, Strings.ID.Start_OpenExample));
             Groups.Add(group0);
 
-            FileActionGroup group1 = new FileActionGroup(80);
+            FileActionGroup group1 = new FileActionGroup(Strings.ID.Start_Group_OpenRecent);
 
             _FetchingDataGroup = group1;
         }
@@ -329,7 +329,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
                         // Entries whose name or change time could not be refreshed are left out.
                         if (fileData.IsValid)
                         {
-                            FileActionItem item = new FileActionItem(this, FileActionItem.FileActionItemType.OpenRecent, 82, file.UserFriendlyFileName, file);
+                            FileActionItem item = new FileActionItem(this, FileActionItem.FileActionItemType.OpenRecent, Strings.ID.Start_OpenFileName, file.UserFriendlyFileName, file);
                             item.Filename = fileData.Filename;
                             item.LatestChanged = fileData.LatestChanged;
                             _FetchingDataGroup.Items.Add(item);

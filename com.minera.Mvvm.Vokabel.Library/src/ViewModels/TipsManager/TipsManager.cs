@@ -33,11 +33,11 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.TipsManager
         {
             TipIdList = new int[]
             {
-                231,
-                Platform.IsWindowsDesktop ? 295 : Platform.IsWindowsStore ? 232 : 310,
-                233,
-                234,
-                235
+                Strings.ID.Tips_Tip_01,
+                Platform.IsWindowsDesktop ? Strings.ID.Tips_Tip_02_Desktop : Platform.IsWindowsStore ? Strings.ID.Tips_Tip_02_WindowsStore : Strings.ID.Tips_Tip_02_WindowsPhone,
+                Strings.ID.Tips_Tip_03,
+                Strings.ID.Tips_Tip_04,
+                Strings.ID.Tips_Tip_05
             };
 
             // Each time the manager is created it advances to the next tip, so every launch shows
