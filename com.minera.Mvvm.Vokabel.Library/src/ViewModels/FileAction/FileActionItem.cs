@@ -46,17 +46,17 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
 
         private FileActionViewModel ViewModel;
         private int StringId;
-        private string Desc2;
+        private string DescriptionArgument;
 
         /// <summary>
-        /// descriptionId is looked up through Strings.Instance.GetString. When desc2 is given, that
-        /// string is used as a format with desc2 as its argument.
+        /// descriptionId is looked up through Strings.Instance.GetString. When descriptionArgument is
+        /// given, that string is used as a format with descriptionArgument as its argument.
         /// </summary>
         public FileActionItem(
             FileActionViewModel vm,
             FileActionItemType type, 
             int descriptionId,
-            string desc2 = null, 
+            string descriptionArgument = null, 
             IFileReference filereference = null)
         {
             this.ItemType = type;
@@ -64,7 +64,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
             // does.
             this.Title = type.ToString();
             this.StringId = descriptionId;
-            this.Desc2 = desc2;
+            this.DescriptionArgument = descriptionArgument;
             this.LatestChanged = null;
             this.FileRef = filereference;
             ViewModel = vm;
@@ -131,14 +131,14 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
         {
             get
             {
-                // Without desc2 the string is used as is. This avoids calling Format on text that
-                // may contain braces.
-                if (Desc2 == null)
+                // Without descriptionArgument the string is used as is. This avoids calling Format on
+                // text that may contain braces.
+                if (DescriptionArgument == null)
                 {
                     return Strings.Instance.GetString(StringId);
                 }
 
-                return string.Format(Strings.Instance.GetString(StringId), Desc2);
+                return string.Format(Strings.Instance.GetString(StringId), DescriptionArgument);
             }
         }
 

@@ -48,15 +48,15 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
         {
             Groups = new ObservableCollection<FileActionGroup>();
 
-            FileActionGroup group0 = new FileActionGroup(Strings.ID.Start_Group_NewOpen);
-            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.CreateFile, Strings.ID.Start_CreateFile));
-            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenFile, Strings.ID.Start_OpenFile));
-            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenExample, Strings.ID.Start_OpenExample));
-            Groups.Add(group0);
+            FileActionGroup newOpenGroup = new FileActionGroup(Strings.ID.Start_Group_NewOpen);
+            newOpenGroup.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.CreateFile, Strings.ID.Start_CreateFile));
+            newOpenGroup.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenFile, Strings.ID.Start_OpenFile));
+            newOpenGroup.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenExample, Strings.ID.Start_OpenExample));
+            Groups.Add(newOpenGroup);
 
-            FileActionGroup group1 = new FileActionGroup(Strings.ID.Start_Group_OpenRecent);
+            FileActionGroup recentGroup = new FileActionGroup(Strings.ID.Start_Group_OpenRecent);
 
-            _FetchingDataGroup = group1;
+            _FetchingDataGroup = recentGroup;
 
             // Sample data for the designer only. Even-indexed items look like loaded recent files
             // and odd ones stay in the fetching state.
@@ -85,10 +85,10 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
                         item.Title = "Yada yada";
                     }
 
-                    group1.Items.Add(item);
+                    recentGroup.Items.Add(item);
                 }
 
-                Groups.Add(group1);
+                Groups.Add(recentGroup);
             }
         }
 
@@ -102,15 +102,15 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
 
             Groups = new ObservableCollection<FileActionGroup>();
 
-            FileActionGroup group0 = new FileActionGroup(Strings.ID.Start_Group_NewOpen);
-            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.CreateFile, Strings.ID.Start_CreateFile));
-            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenFile, Strings.ID.Start_OpenFile));
-            group0.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenExample, Strings.ID.Start_OpenExample));
-            Groups.Add(group0);
+            FileActionGroup newOpenGroup = new FileActionGroup(Strings.ID.Start_Group_NewOpen);
+            newOpenGroup.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.CreateFile, Strings.ID.Start_CreateFile));
+            newOpenGroup.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenFile, Strings.ID.Start_OpenFile));
+            newOpenGroup.Items.Add(new FileActionItem(this, FileActionItem.FileActionItemType.OpenExample, Strings.ID.Start_OpenExample));
+            Groups.Add(newOpenGroup);
 
-            FileActionGroup group1 = new FileActionGroup(Strings.ID.Start_Group_OpenRecent);
+            FileActionGroup recentGroup = new FileActionGroup(Strings.ID.Start_Group_OpenRecent);
 
-            _FetchingDataGroup = group1;
+            _FetchingDataGroup = recentGroup;
         }
 
         public ObservableCollection<FileActionGroup> Groups { get; set; }
@@ -249,9 +249,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
 
         public void OnNavigatedTo(NavigationToReason navigationReason)
         {
-            System.Collections.Generic.Dictionary<string, object> d = IoC.Resolve<SharedObjects>().Objects;
+            System.Collections.Generic.Dictionary<string, object> sharedObjects = IoC.Resolve<SharedObjects>().Objects;
 
-            if (d.Count > 0)
+            if (sharedObjects.Count > 0)
             {
                 System.Diagnostics.Debugger.Break();
             }
@@ -349,9 +349,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
                 // Headers are read in a second pass, after all items exist, so name and time show
                 // before the slower header reads finish. Items get their header property set in
                 // place as each read completes.
-                foreach (FileActionItem item2 in _FetchingDataGroup.Items)
+                foreach (FileActionItem item in _FetchingDataGroup.Items)
                 {
-                    BookHeader header = await Book.ReadHeaderAsync(item2.FileRef);
+                    BookHeader header = await Book.ReadHeaderAsync(item.FileRef);
 
                     // Same stale-run check as in the first loop. Returning also avoids iterating a
                     // collection that a newer run has just cleared.
@@ -363,7 +363,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
                     // A null header leaves the item without details instead of failing.
                     if (header != null)
                     {
-                        item2.Header = header;
+                        item.Header = header;
                     }
                 }
             }
