@@ -29,7 +29,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
         /// </summary>
         internal IFileReference FileRef;
 
-        private FileActionItemType _ItemType = 0;
+        private FileActionItemType _ItemType = FileActionItemType.CreateFile;
 
         public FileActionItemType ItemType
         {
