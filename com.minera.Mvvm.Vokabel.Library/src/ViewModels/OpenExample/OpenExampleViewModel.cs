@@ -249,8 +249,8 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
                 cancelObject = new CancellationTokenSource();
                 _CancelObject = cancelObject;
 
-                string url2 = await HttpServiceLocator.GetExampleDownloadUriAsync();
-                UriQueryBuilder uriBuilderDown = new UriQueryBuilder(url2, HttpServiceLocator.GetExampleBooksAction);
+                string listUrl = await HttpServiceLocator.GetExampleDownloadUriAsync();
+                UriQueryBuilder uriBuilderDown = new UriQueryBuilder(listUrl, HttpServiceLocator.GetExampleBooksAction);
                 UriQueryBuilderHelper.AddSoftwareParameters(uriBuilderDown);
 
                 ViewFileData[] list = await HttpHelper.DownloadJsonObjectAsync<ViewFileData[]>(uriBuilderDown, cancelObject);
@@ -275,9 +275,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
 
                 // Sorted by first language, second language, author, then comment. ListIndex
                 // numbers that order from 0.
-                ViewFileData[] list2 = list.OrderBy(b => b.Header0).ThenBy(b => b.Header1).ThenBy(b => b.Author).ThenBy(b => b.Comment).ToArray();
+                ViewFileData[] sortedList = list.OrderBy(b => b.Header0).ThenBy(b => b.Header1).ThenBy(b => b.Author).ThenBy(b => b.Comment).ToArray();
                 int index = 0;
-                foreach(ViewFileData view in list2)
+                foreach(ViewFileData view in sortedList)
                 {
                     view.ListIndex = index;
                     index++;
@@ -285,7 +285,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
 
                 // Appends rather than replaces, so this relies on _Files being empty.
                 // OnNavigatedTo only fetches then.
-                _Files.AddRange(list2);
+                _Files.AddRange(sortedList);
 
                 ApplyFileListFilter();
 
@@ -558,12 +558,12 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
             CancellationTokenSource cancelObject = new CancellationTokenSource();
             _CancelObject = cancelObject;
 
-            Models.VokabelCore.Book b = new Models.VokabelCore.Book();
+            Models.VokabelCore.Book newBook = new Models.VokabelCore.Book();
 
             try
             {
-                string url2 = await HttpServiceLocator.GetExampleDownloadUriAsync();
-                UriQueryBuilder uriBuilderDown = new UriQueryBuilder(url2, HttpServiceLocator.GetExampleBookAction);
+                string url = await HttpServiceLocator.GetExampleDownloadUriAsync();
+                UriQueryBuilder uriBuilderDown = new UriQueryBuilder(url, HttpServiceLocator.GetExampleBookAction);
                 UriQueryBuilderHelper.AddSoftwareParameters(uriBuilderDown);
                 uriBuilderDown.Parameters.Add("id", viewFile.VokabelBookID.ToString());
 
@@ -572,7 +572,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
                 uriBuilderDown.Parameters.Add("debugMode", debugMode.ToString());
 
                 VokabelBookDataDto book = await HttpHelper.DownloadJsonObjectAsync<VokabelBookDataDto>(uriBuilderDown, cancelObject);
-                b.ReadFile(book.FileDataConverted);
+                newBook.ReadFile(book.FileDataConverted);
             }
             catch (Exception)
             {
@@ -596,7 +596,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
 
             _CancelObject = null;
 
-            DownloadedBook = b;
+            DownloadedBook = newBook;
 
             List<WordViewModel> words = new List<WordViewModel>();
             foreach(Models.VokabelCore.Word word in DownloadedBook.Words)

@@ -92,26 +92,26 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.OpenExample
         {
             // Throws if this instance's strings are null, and also if other is null, because other
             // is dereferenced without a check.
-            int a = LanguageCode0.CompareTo(other.LanguageCode0);
-            if (a != 0)
+            int result = LanguageCode0.CompareTo(other.LanguageCode0);
+            if (result != 0)
             {
-                return a;
+                return result;
             }
 
-            a = LanguageCode1.CompareTo(other.LanguageCode1);
-            if (a != 0)
+            result = LanguageCode1.CompareTo(other.LanguageCode1);
+            if (result != 0)
             {
-                return a;
+                return result;
             }
 
-            a = Author.CompareTo(other.Author);
-            if (a != 0)
+            result = Author.CompareTo(other.Author);
+            if (result != 0)
             {
-                return a;
+                return result;
             }
 
-            a = Comment.CompareTo(other.Comment);
-            return a;
+            result = Comment.CompareTo(other.Comment);
+            return result;
         }
 
         public bool HasAuthor
