@@ -88,8 +88,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
             get
             {
                 SharedObjects so = IoC.Resolve<SharedObjects>();
-                VokabelDocumentViewModel VD = (VokabelDocumentViewModel)so.Objects[_BookManagerId];
-                return VD;
+                return (VokabelDocumentViewModel)so.Objects[_BookManagerId];
             }
         }
 
@@ -425,9 +424,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
                     }
                 }
 
-                String ProgressStatus = String.Format(T.Quiz_Status_Progress, CurrentQuizWordPosition, CurrentQuizWordCount, CurrentQuiz, QuizManager.QuizCount, RequizStatus);
-
-                return ProgressStatus;
+                return String.Format(T.Quiz_Status_Progress, CurrentQuizWordPosition, CurrentQuizWordCount, CurrentQuiz, QuizManager.QuizCount, RequizStatus);
             }
         }
 
