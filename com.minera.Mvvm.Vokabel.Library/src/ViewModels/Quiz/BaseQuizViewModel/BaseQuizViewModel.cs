@@ -324,7 +324,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
                 {
                     // Percent of right answers over all answers given, e.g. 7 right of 10 answered
                     // gives 70.0; with no answers it is 0.
-                    return ((double)TotalRightCount * 100.0 / (double)TotalAnsweredWordCount);
+                    return (TotalRightCount * 100.0 / TotalAnsweredWordCount);
                 }
                 else
                 {
@@ -350,7 +350,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
             get
             {
                 int Count = QuizManager.TotalQuizWords.Where(v => v.RightAnswers > 0 && v.WrongAnswers == 0).Count();
-                return (double)Count * 100.0 / CountOfWordsThatHasBeenAnswered;
+                return Count * 100.0 / CountOfWordsThatHasBeenAnswered;
             }
         }
 
@@ -359,7 +359,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
             get
             {
                 int Count = QuizManager.TotalQuizWords.Where(v => v.RightAnswers > 0 && v.WrongAnswers > 0).Count();
-                return (double)Count * 100.0 / CountOfWordsThatHasBeenAnswered;
+                return Count * 100.0 / CountOfWordsThatHasBeenAnswered;
             }
         }
 
@@ -368,7 +368,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
             get
             {
                 int Count = QuizManager.TotalQuizWords.Where(v => v.RightAnswers == 0 && v.WrongAnswers > 0).Count();
-                return (double)Count * 100.0 / CountOfWordsThatHasBeenAnswered;
+                return Count * 100.0 / CountOfWordsThatHasBeenAnswered;
             }
         }
 
