@@ -116,8 +116,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Result
                         {
                             // Both the position and the list index get i here; ListIndex is
                             // reassigned later when AllWords is read.
-                            WordQuizResultViewModel wqr = new WordQuizResultViewModel(QuizManager, i, i);
-                            _AllRightWords.Add(wqr);
+                            _AllRightWords.Add(new WordQuizResultViewModel(QuizManager, i, i));
                         }
                     }
                 }
@@ -148,8 +147,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Result
                         // count; the three groups never overlap.
                         if (wordStatus.WrongAnswers > 0)
                         {
-                            WordQuizResultViewModel wqr = new WordQuizResultViewModel(QuizManager, i, i);
-                            _SomeWrongWords.Add(wqr);
+                            _SomeWrongWords.Add(new WordQuizResultViewModel(QuizManager, i, i));
                         }
                     }
                 }
@@ -179,8 +177,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Result
                         // A word with neither right nor wrong answers was never asked.
                         if (wordStatus.RightAnswers <= 0 && wordStatus.WrongAnswers <= 0)
                         {
-                            WordQuizResultViewModel wqr = new WordQuizResultViewModel(QuizManager, i, i);
-                            _NoAnswersWords.Add(wqr);
+                            _NoAnswersWords.Add(new WordQuizResultViewModel(QuizManager, i, i));
                         }
                     }
                 }
