@@ -235,21 +235,21 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Result
 
         public WordQuizResultViewModel(Vokabel.Library.Models.VokabelCore.Quiz quiz, int pos, int listIndex)
         {
-            var ws = quiz.TotalQuizWords[pos];
+            var wordStatus = quiz.TotalQuizWords[pos];
             // WordPos holds the word's position in the book, not its position in the quiz.
-            WordPos = ws.BookPosition;
-            _RightCount = ws.RightAnswers;
-            _WrongCount = ws.WrongAnswers;
+            WordPos = wordStatus.BookPosition;
+            _RightCount = wordStatus.RightAnswers;
+            _WrongCount = wordStatus.WrongAnswers;
             // getBookWord is called with the quiz position, the same index used for
             // TotalQuizWords.
-            var w = quiz.getBookWord(pos);
+            var bookWord = quiz.getBookWord(pos);
 
             // Language0Strings holds the question language's strings and Language1Strings the
             // answer language's, matching Language0 and Language1.
-            foreach (string s in w.Words[quiz.LanguageQuery].Words)
+            foreach (string s in bookWord.Words[quiz.LanguageQuery].Words)
                 _Language0Strings.Add(s);
 
-            foreach (string s in w.Words[quiz.LanguageAnswer].Words)
+            foreach (string s in bookWord.Words[quiz.LanguageAnswer].Words)
                 _Language1Strings.Add(s);
         }
 
