@@ -121,11 +121,11 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Anagram
 
             AutoClose = false;
 
-            char t = guessCharacter.Text[0];
+            char guessedLetter = guessCharacter.Text[0];
 
-            char t1 = Answer[mPosition];
+            char expectedLetter = Answer[mPosition];
 
-            if (t == t1)
+            if (guessedLetter == expectedLetter)
             {
                 Line.Letters[mPosition].State = LetterState.Answered;
                 mPosition++;
@@ -178,13 +178,13 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Anagram
 
         public void HandleKeyPress(String s)
         {
-            int num = 0;
+            int keyNumber = 0;
 
-            if(Int32.TryParse(s, out num))
+            if(Int32.TryParse(s, out keyNumber))
             {
                 // A digit that picks a usable tile wins; otherwise the key is matched against tile
                 // letters, so a digit inside an answer still works.
-                if (HandleKeyPress(num - 1))
+                if (HandleKeyPress(keyNumber - 1))
                 {
                     return;
                 }
@@ -200,11 +200,11 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Anagram
             }
         }
 
-        public Boolean HandleKeyPress(int v)
+        public Boolean HandleKeyPress(int index)
         {
-            if (v >= 0 && v < LetterCount && GuessCommand[v].CanExecute())
+            if (index >= 0 && index < LetterCount && GuessCommand[index].CanExecute())
             {
-                GuessCommand[v].OnCommandAction();
+                GuessCommand[index].OnCommandAction();
 
                 return true;
             }
@@ -223,19 +223,19 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Anagram
             {
                 if (_GuessCommand == null)
                 {                                           
-                    AnagramGuessCharacter[] l = new AnagramGuessCharacter[LetterCount];
+                    AnagramGuessCharacter[] buttons = new AnagramGuessCharacter[LetterCount];
 
                     for (int i = 0; i < LetterCount; i++)
                     {
-                        l[i] = new AnagramGuessCharacter(this);
+                        buttons[i] = new AnagramGuessCharacter(this);
 
                         if (SerializableBaseViewModel.IsInDesignMode)
                         {
-                            l[i].Text = "" + (char)('A' + i);
+                            buttons[i].Text = "" + (char)('A' + i);
                         }
                     }
 
-                    _GuessCommand = l;
+                    _GuessCommand = buttons;
                 }
 
                 return _GuessCommand;

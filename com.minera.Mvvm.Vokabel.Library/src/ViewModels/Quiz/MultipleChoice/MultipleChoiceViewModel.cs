@@ -217,21 +217,21 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.MultipleChoice
 
         public void HandleKeyPress(String s)
         {
-            int num = 0;
+            int keyNumber = 0;
 
-            if (Int32.TryParse(s, out num))
+            if (Int32.TryParse(s, out keyNumber))
             {
                 // Keys are 1-based on screen and 0-based in GuessCommand; a non-numeric key does
                 // nothing.
-                HandleKeyPress(num - 1);
+                HandleKeyPress(keyNumber - 1);
             }
         }
 
-        public Boolean HandleKeyPress(int v)
+        public Boolean HandleKeyPress(int index)
         {
-            if (v >= 0 && v < AlternativesCount && GuessCommand[v].CanExecute())
+            if (index >= 0 && index < AlternativesCount && GuessCommand[index].CanExecute())
             {
-                GuessCommand[v].OnCommandAction();
+                GuessCommand[index].OnCommandAction();
 
                 return true;
             }
@@ -247,20 +247,20 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.MultipleChoice
                 // GuessCommand sets up a game.
                 if (_GuessCommand == null)
                 {
-                    AnswerAlternative[] l = new AnswerAlternative[AlternativesCount];
+                    AnswerAlternative[] buttons = new AnswerAlternative[AlternativesCount];
 
                     for (int i = 0; i < AlternativesCount; i++)
                     {
-                        l[i] = new AnswerAlternative(this);
+                        buttons[i] = new AnswerAlternative(this);
                     }
 
                     if (IsInDesignMode)
                     {
-                        l[0].Lines = new string[] { "alfa", "beta" };
-                        l[1].Lines = new string[] { "alfa", "beta" };
+                        buttons[0].Lines = new string[] { "alfa", "beta" };
+                        buttons[1].Lines = new string[] { "alfa", "beta" };
                     }
 
-                    _GuessCommand = l;
+                    _GuessCommand = buttons;
 
                     // _GuessCommand is assigned before CreateGame, because CreateGame reads
                     // GuessCommand and would otherwise recurse here.
