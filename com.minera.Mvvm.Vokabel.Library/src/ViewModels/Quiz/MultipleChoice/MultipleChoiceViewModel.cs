@@ -105,15 +105,15 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.MultipleChoice
 
             // Held in a local so the shuffled list can be matched against it by reference, not by
             // content.
-            string[] CurrentAnswer = CurrentAnswers;
+            string[] currentAnswer = CurrentAnswers;
             
             foreach(AnswerAlternative command in GuessCommand)
             {
                 command.ExpectedState = ExpectedGameButtonState.FadedOut;
             }
 
-            List<string[]> questions = new List<string[]>();            
-            questions.Add(CurrentAnswer);
+            List<string[]> alternatives = new List<string[]>();            
+            alternatives.Add(currentAnswer);
             
             List<int> bookPositionFlaggedClone = new List<int>(FlaggedBookPos);
             List<int> bookPositionUnflaggedClone = new List<int>(UnflaggedBookPos);
@@ -126,8 +126,8 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.MultipleChoice
             Random rnd = new Random();
             Book book = VokabelDocument.Document;
 
-            // Stops early when the book has too few other quizzable words, so questions may hold
-            // fewer than four entries.
+            // Stops early when the book has too few other quizzable words, so alternatives may
+            // hold fewer than four entries.
             for (int i = 1; i < AlternativesCount && (bookPositionFlaggedClone.Count + bookPositionUnflaggedClone.Count) > 0; i++)
             {
                 List<int> listToUse = bookPositionUnflaggedClone;
@@ -142,18 +142,18 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.MultipleChoice
 
                 int index = rnd.Next(listToUse.Count);
 
-                questions.Add(book.Words[listToUse[index]].Words[QuizManager.LanguageAnswer].Words);
+                alternatives.Add(book.Words[listToUse[index]].Words[QuizManager.LanguageAnswer].Words);
                 // Removing the pick keeps the same word from filling two buttons.
                 listToUse.RemoveAt(index);
             }
 
-            questions.Shuffle();
+            alternatives.Shuffle();
 
-            for (int i = 0; i < questions.Count; i++)
+            for (int i = 0; i < alternatives.Count; i++)
             {
                 // Reference equality on purpose: another word with the same text as the answer is
                 // still tagged wrong.
-                if (questions[i] == CurrentAnswer)
+                if (alternatives[i] == currentAnswer)
                 {
                     GuessCommand[i].Tag = "Right";
                 }
@@ -162,11 +162,11 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.MultipleChoice
                     GuessCommand[i].Tag = null;
                 }
 
-                GuessCommand[i].FadeNewText(questions[i]);
+                GuessCommand[i].FadeNewText(alternatives[i]);
             }
 
             // Buttons beyond the available alternatives stay faded out when the book is small.
-            for (int i = questions.Count; i < AlternativesCount; i++)
+            for (int i = alternatives.Count; i < AlternativesCount; i++)
             {
                 GuessCommand[i].ExpectedState = ExpectedGameButtonState.FadedOut;
             }
@@ -189,7 +189,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.MultipleChoice
 
             WordUnit wu = new WordUnit(alternative.Lines, false);
 
-            String s = wu.ToString();
+            String answer = wu.ToString();
 
             // The chosen button is marked wrong first; if it is the tagged one, the loop below
             // overwrites it with Right.
@@ -205,7 +205,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.MultipleChoice
             }
 
             // Buttons fade out and the next round starts only once AnswerAsync completes.
-            await AnswerAsync(s, true);
+            await AnswerAsync(answer, true);
 
             foreach (AnswerAlternative command in GuessCommand)
             {
