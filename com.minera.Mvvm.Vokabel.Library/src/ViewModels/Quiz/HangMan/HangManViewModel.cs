@@ -223,16 +223,16 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.HangMan
 
             foreach (GameLine line in Lines)
             {
-                foreach (GameLetter le in line.Letters)
+                foreach (GameLetter letter in line.Letters)
                 {
-                    if (ch == le.Letter)
+                    if (ch == letter.Letter)
                     {
-                        le.State = LetterState.Answered;
+                        letter.State = LetterState.Answered;
                         result = true;
                     }
-                    else if (!_CorrectionSettings.CheckCase && Char.ToLower(ch) == Char.ToLower(le.Letter))
+                    else if (!_CorrectionSettings.CheckCase && Char.ToLower(ch) == Char.ToLower(letter.Letter))
                     {
-                        le.State = LetterState.Answered;
+                        letter.State = LetterState.Answered;
                         result = true;
                     }
                 }
@@ -259,9 +259,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.HangMan
         {
             get
             {
-                foreach (GameLine gl in Lines)
+                foreach (GameLine line in Lines)
                 {
-                    if (!gl.IsAllVisible)
+                    if (!line.IsAllVisible)
                     {
                         return false;
                     }
