@@ -69,7 +69,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.FlashCard
         /// </summary>
         private void SetStrings(string[] strings)
         {
-            if(State == Quiz.FlashCard.FlashCardViewModel.FlashCardState.ShowSideB)
+            if(State == FlashCardState.ShowSideB)
             {
                 SideAStrings = strings;
             }
