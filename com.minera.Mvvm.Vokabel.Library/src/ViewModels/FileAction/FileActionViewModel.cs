@@ -200,9 +200,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.FileAction
         /// Shared entry for all item types. Types with no branch, such as OpenRecentFetching, and
         /// non-item arguments do nothing.
         /// </summary>
-        private void ExecuteActivateCommand(object obj)
+        private void ExecuteActivateCommand(object parameter)
         {
-            FileActionItem item = obj as FileActionItem;
+            FileActionItem item = parameter as FileActionItem;
 
             if (item != null)
             {

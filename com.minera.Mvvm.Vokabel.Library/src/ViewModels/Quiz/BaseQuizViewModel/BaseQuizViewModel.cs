@@ -715,9 +715,9 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
         /// view itself is closing; in the second case the view is told whether to cancel, and Close
         /// is not called here.
         /// </summary>
-        protected virtual async void ExecuteCommandClose(Object obj)
+        protected virtual async void ExecuteCommandClose(Object parameter)
         {
-            ExecuteCloseCommandArgs CCA = obj as ExecuteCloseCommandArgs;
+            ExecuteCloseCommandArgs CCA = parameter as ExecuteCloseCommandArgs;
 
             // With nothing answered yet, or the quiz already finished, there is no progress to
             // lose, so the view closes without asking.

@@ -25,11 +25,11 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.Result
             StarDiffCount = starDiffCount;
         }
 
-        protected override void ExecuteCommandClose(object obj)
+        protected override void ExecuteCommandClose(object parameter)
         {
             // Only a close without a parameter closes this view; any command parameter leaves it
             // open.
-            if (obj == null)
+            if (parameter == null)
             {
                 Close();
             }
