@@ -72,8 +72,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.BaseQuizViewModel
                     // The serialized quiz bytes are read only once, on first access; the document
                     // must already be registered under _BookManagerId, because the quiz is rebuilt
                     // against that document's book.
-                    ByteDataReader bdr = new ByteDataReader(_QuizData);
-                    _QuizManager = new Quiz(bdr, VokabelDocument.Document);
+                    _QuizManager = new Quiz(new ByteDataReader(_QuizData), VokabelDocument.Document);
                     // Dropping the bytes after rebuilding means the live quiz is the only state;
                     // OnSerializing writes fresh bytes from it each time.
                     _QuizData = null;

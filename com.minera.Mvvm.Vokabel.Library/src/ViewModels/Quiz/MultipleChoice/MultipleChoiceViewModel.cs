@@ -187,9 +187,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.Quiz.MultipleChoice
             // Answering turns AutoClose off for the rest of the quiz.
             AutoClose = false;
 
-            WordUnit wu = new WordUnit(alternative.Lines, false);
-
-            String answer = wu.ToString();
+            String answer = new WordUnit(alternative.Lines, false).ToString();
 
             // The chosen button is marked wrong first; if it is the tagged one, the loop below
             // overwrites it with Right.
