@@ -478,7 +478,7 @@ namespace com.minera.Mvvm.Vokabel.Library.ViewModels.VokabelDocument.Import
         /// Merging happens only here, and RemoveAllStars decides whether imported stars are
         /// cleared.
         /// </summary>
-        private void ExecuteCommandOk(object obj)
+        private void ExecuteCommandOk(object parameter)
         {
             // Insert words
             Document.AddWords(mWordsToBeAdded, RemoveAllStars);
